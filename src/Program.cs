@@ -249,7 +249,7 @@ namespace Cleaner.Handler
                     // through to the help message, or to the window when /ui is given.
                     if (cleanWith && !string.IsNullOrEmpty(cleanWhere))
                     {
-                        List<FileDetail> fileDetails = CustomLocation.GetLocations();
+                        List<FileDetail> fileDetails = Systems.CustomLocation.GetLocations();
                         // A null location list means the cache locations could not be read. The
                         // process exits even when /ui was given.
                         if (fileDetails == null)

@@ -60,7 +60,7 @@ namespace Cleaner.Handler.Forms
 
 			if (_dictionaryCustom == null)
 			{
-				_dictionaryCustom = CustomLocation.GetLocations();
+				_dictionaryCustom = Systems.CustomLocation.GetLocations();
 			}
 
 			if (_box == null)

@@ -65,7 +65,7 @@ namespace Cleaner.Handler.Forms
                 // to ExpLocations. With 5 names, i runs 1, 2, 3.
                 for (int i = 1; i < (count - 1); i++)
                 {
-                    RegistryKeyValuePair temp = CustomLocation.GetBackupItems((ExpLocations) i);
+                    RegistryKeyValuePair temp = Systems.CustomLocation.GetBackupItems((ExpLocations) i);
                     // Entries equal to one already listed are added only once.
                     if (!_backedList.Contains(temp))
                     {
@@ -128,7 +128,7 @@ namespace Cleaner.Handler.Forms
             List<string> temp = new List<string>(0);
             try
             {
-                temp = CustomLocation.GetStartupItems();
+                temp = Systems.CustomLocation.GetStartupItems();
                 if (temp != null)
                 {
                     treeViewMain.Nodes.Clear();
@@ -266,7 +266,7 @@ namespace Cleaner.Handler.Forms
                         // text after the comma.
                         value = string.IsNullOrEmpty(value) ? " " : value;
                         builder.Append(startupName).Append(CleaningOptimization.Comma).Append(value);
-                        if (CustomLocation.RestoreStartItem(builder.ToString(), CleaningOptimization.Comma))
+                        if (Systems.CustomLocation.RestoreStartItem(builder.ToString(), CleaningOptimization.Comma))
                         {
                             // The builder is reused for the status line once the restore string
                             // has been sent.
@@ -339,7 +339,7 @@ namespace Cleaner.Handler.Forms
                         string text = item.Text;
                         // Reverses the "{0:E}" text that LoadDefaultItems wrote for this node.
                         var location = (ExpLocations) RegistryStringFormat.ConvertE(text);
-                        if (CustomLocation.RestoreDefault(location))
+                        if (Systems.CustomLocation.RestoreDefault(location))
                         {
                             builder.Append(Resources.SuccessRestored).Append(' ').Append(text);
                         }

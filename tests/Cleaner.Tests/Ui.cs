@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Cleaner.Tests
+{
+    /// <summary>
+    /// Runs form code on an STA thread and answers the modal message boxes it opens.
+    /// </summary>
+    internal static class Ui
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        /// <summary>
+        /// Texts of the message boxes answered since the last Run.
+        /// </summary>
+        internal static readonly List<string> Messages = new List<string>();
+
+        /// <summary>
+        /// The answer given to each message box.
+        /// </summary>
+        internal static DialogResult Answer = DialogResult.Yes;
+
+        /// <summary>
+        /// Runs the action on an STA thread, answering each message box, and rethrows its failure.
+        /// </summary>
+        internal static void Run(Action action)
+        {
+            Exception failure = null;
+            Messages.Clear();
+            var thread = new Thread(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) => CloseMessageBoxes();
+                timer.Start();
+                try { action(); }
+                catch (Exception ex) { failure = ex; }
+                finally { timer.Dispose(); }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the form code did not finish");
+            if (failure != null)
+            {
+                throw new Exception(failure.ToString());
+            }
+        }
+
+        private static void CloseMessageBoxes()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    Messages.Add((string)Get(form, "msgbox_text"));
+                    form.DialogResult = Answer;
+                    form.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads a field of the object (or of the type, for a static field).
+        /// </summary>
+        internal static object Get(object target, string name)
+        {
+            Type type = target as Type ?? target.GetType();
+            FieldInfo field = null;
+            for (; field == null && type != null; type = type.BaseType)
+            {
+                field = type.GetField(name, Any);
+            }
+            return field.GetValue(target is Type ? null : target);
+        }
+
+        /// <summary>
+        /// Calls a method of the object (or of the type, for a static method), as an event or a
+        /// click would.
+        /// </summary>
+        internal static object Call(object target, string name, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            MethodInfo method = type.GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length);
+            try
+            {
+                return method.Invoke(target is Type ? null : target, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        /// <summary>
+        /// Calls a click handler of the form with an empty event.
+        /// </summary>
+        internal static void Click(object form, string handler)
+        {
+            Call(form, handler, form, EventArgs.Empty);
+        }
+    }
+}
