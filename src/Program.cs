@@ -273,7 +273,7 @@ namespace Cleaner.Handler
                                 if (fileDetail.NameShort.CompareTo(Resources.RecycleBinTitle) == 0)
                                 {
                                     int result = CleaningOptimization.ClearRecycle(false);
-                                    Console.WriteLine(Resources.RemovedRecycle, " ", result);
+                                    Console.WriteLine(Resources.RemovedRecycle + result);
                                 }
                                 else
                                 {
@@ -285,7 +285,7 @@ namespace Cleaner.Handler
                         else if (cleanWhere.CompareTo("recycle bin") == 0)
                         {
                             int result = CleaningOptimization.ClearRecycle(false);
-                            Console.WriteLine(Resources.RemovedRecycle, " ", result);
+                            Console.WriteLine(Resources.RemovedRecycle + result);
                         }
                         else
                         {
