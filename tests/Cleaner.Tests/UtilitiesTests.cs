@@ -1,0 +1,82 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Cleaner.Handler;
+using Cleaner.Handler.Forms;
+using Cleaner.Handler.Properties;
+using Xunit;
+
+namespace Cleaner.Tests
+{
+    public class UtilitiesTests
+    {
+        private static readonly string Log = Path.Combine(Path.GetTempPath(), "stubs.log");
+
+        private static DefaultStartOptions ShowPage(MainFormElement main)
+        {
+            main.Show();
+            Application.DoEvents();
+            return ((Panel)Ui.Get(main, "panelMainContent")).Controls.OfType<DefaultStartOptions>().Single();
+        }
+
+        [Fact]
+        public void DrivesShowTheirOwnSize()
+        {
+            Ui.Run(() =>
+            {
+                using (var main = new MainFormElement())
+                {
+                    var drives = (ListView)Ui.Get(ShowPage(main), "listBoxContent");
+                    long size = new DriveInfo("/").TotalSize / 1000000;
+                    string text = drives.Items.Cast<ListViewItem>().Single(item => item.Text.StartsWith("/" + Environment.NewLine)).Text;
+                    Assert.EndsWith(" Size: " + size.ToString("N", NumberFormatInfo.InvariantInfo) + " MB", text);
+                }
+            });
+        }
+
+        [Theory]
+        [InlineData("linkStartButton", "cleanmgr.exe ran")]
+        [InlineData("linkRestore", "rstrui.exe ran")]
+        [InlineData("linkDefrag", "dfrgui.exe ran")]
+        [InlineData("linkOptionsIE", "inetcpl.cpl ran")]
+        [InlineData("linkFlushDns", "ipconfig.exe ran: /flushdns")]
+        [InlineData("linkConfig", null)]
+        public void EachLinkStartsItsToolAndAddsAStatusLine(string linkName, string ran)
+        {
+            File.Delete(Log);
+            Ui.Run(() =>
+            {
+                using (var main = new MainFormElement())
+                {
+                    DefaultStartOptions page = ShowPage(main);
+                    var link = (LinkLabel)Ui.Get(page, linkName);
+                    var launches = (ListView)Ui.Get(page, "listViewLaunch");
+                    if (linkName == "linkOptionsIE")
+                    {
+                        Ui.Call(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
+                    }
+                    else
+                    {
+                        Ui.Call(link, "OnClick", EventArgs.Empty);
+                    }
+                    // Mono's Process.SessionId is 0, so every launcher reports that it failed.
+                    string[] failures = { Resources.CleanerStartFail, Resources.SystemRestFail, Resources.DefragLoadFail, Resources.IESettingsFailed, "Could not start the DNS Resolver.", Resources.SystemConfigFail };
+                    Assert.Contains(launches.Items[0].Text, failures);
+                }
+            });
+            if (ran != null)
+            {
+                var watch = Stopwatch.StartNew();
+                while (!(File.Exists(Log) && File.ReadAllText(Log).Contains(ran)) && watch.ElapsedMilliseconds < 10000)
+                {
+                    Thread.Sleep(100);
+                }
+                Assert.Contains(ran, File.ReadAllText(Log));
+            }
+        }
+    }
+}
