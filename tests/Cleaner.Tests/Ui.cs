@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Cleaner.Handler;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -11,7 +12,8 @@ using Xunit;
 namespace Cleaner.Tests
 {
     /// <summary>
-    /// Runs form code on an STA thread and answers the modal message boxes it opens.
+    /// Runs form code on an STA thread and answers the modal message boxes and save dialogs it
+    /// opens.
     /// </summary>
     internal static class Ui
     {
@@ -26,6 +28,11 @@ namespace Cleaner.Tests
         /// The answer given to each message box.
         /// </summary>
         internal static DialogResult Answer = DialogResult.Yes;
+
+        /// <summary>
+        /// The file name typed into each save dialog.
+        /// </summary>
+        internal static string SaveAs;
 
         /// <summary>
         /// Runs the action on an STA thread, answering each message box, and rethrows its failure.
@@ -62,7 +69,33 @@ namespace Cleaner.Tests
                     form.DialogResult = Answer;
                     form.Close();
                 }
+                else if (form.GetType().Name == "DialogForm" && Get(form, "owner") is FileDialog dialog)
+                {
+                    ((Control)Get(dialog, "fileNameComboBox")).Text = SaveAs;
+                    ((Button)Get(dialog, "openSaveButton")).PerformClick();
+                }
             }
+        }
+
+        /// <summary>
+        /// Makes the main window as Program does, after the given page was saved as the last one,
+        /// and shows it.
+        /// </summary>
+        internal static MainFormElement ShowMain(int lastTab = 0)
+        {
+            MainFormElement.FormSettingUser.LastTab = lastTab;
+            var main = new MainFormElement();
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
+        /// <summary>
+        /// The page of the given type in the main window's content panel.
+        /// </summary>
+        internal static T Page<T>(MainFormElement main) where T : Control
+        {
+            return ((Panel)Get(main, "panelMainContent")).Controls.OfType<T>().Single();
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -16,28 +15,6 @@ namespace Cleaner.Tests
     {
         private static readonly string Log = Path.Combine(Path.GetTempPath(), "stubs.log");
 
-        private static DefaultStartOptions ShowPage(MainFormElement main)
-        {
-            main.Show();
-            Application.DoEvents();
-            return ((Panel)Ui.Get(main, "panelMainContent")).Controls.OfType<DefaultStartOptions>().Single();
-        }
-
-        [Fact]
-        public void DrivesShowTheirOwnSize()
-        {
-            Ui.Run(() =>
-            {
-                using (var main = new MainFormElement())
-                {
-                    var drives = (ListView)Ui.Get(ShowPage(main), "listBoxContent");
-                    long size = new DriveInfo("/").TotalSize / 1000000;
-                    string text = drives.Items.Cast<ListViewItem>().Single(item => item.Text.StartsWith("/" + Environment.NewLine)).Text;
-                    Assert.EndsWith(" Size: " + size.ToString("N", NumberFormatInfo.InvariantInfo) + " MB", text);
-                }
-            });
-        }
-
         [Theory]
         [InlineData("linkStartButton", "cleanmgr.exe ran")]
         [InlineData("linkRestore", "rstrui.exe ran")]
@@ -50,9 +27,9 @@ namespace Cleaner.Tests
             File.Delete(Log);
             Ui.Run(() =>
             {
-                using (var main = new MainFormElement())
+                using (MainFormElement main = Ui.ShowMain())
                 {
-                    DefaultStartOptions page = ShowPage(main);
+                    var page = Ui.Page<DefaultStartOptions>(main);
                     var link = (LinkLabel)Ui.Get(page, linkName);
                     var launches = (ListView)Ui.Get(page, "listViewLaunch");
                     if (linkName == "linkOptionsIE")
