@@ -113,6 +113,14 @@ namespace Cleaner.Tests
         }
 
         /// <summary>
+        /// Sets a static field of the type, as a restart of the program would clear it.
+        /// </summary>
+        internal static void SetStatic(Type type, string name, object value)
+        {
+            type.GetField(name, Any).SetValue(null, value);
+        }
+
+        /// <summary>
         /// Calls a method of the object (or of the type, for a static method), as an event or a
         /// click would.
         /// </summary>
