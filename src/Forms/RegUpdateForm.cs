@@ -61,9 +61,9 @@ namespace Cleaner.Handler.Forms
                 // Cleared first so pressing the load button again does not add the same entries a
                 // second time.
                 _backedList.Clear();
-                // Skips the first and last enum members by position, and casts the index straight
-                // to ExpLocations. With 5 names, i runs 1, 2, 3.
-                for (int i = 1; i < (count - 1); i++)
+                // Skips the first enum member (None) by position, and casts the index straight to
+                // ExpLocations. With 7 names, i runs 1 to 6.
+                for (int i = 1; i < count; i++)
                 {
                     RegistryKeyValuePair temp = Systems.CustomLocation.GetBackupItems((ExpLocations) i);
                     // Entries equal to one already listed are added only once.
