@@ -13,6 +13,29 @@ namespace Cleaner.Handler.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Mono's data bindings listen for a NameChanged event rather than for PropertyChanged, so
+        /// the colours that controls bind to raise one too.
+        /// </summary>
+        public event global::System.EventHandler ConfirmCheckMenuBackgroundChanged;
+
+        public event global::System.EventHandler MenuBackgroundChanged;
+
+        public event global::System.EventHandler MenuSubsBackgroundChanged;
+
+        protected override void OnPropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            base.OnPropertyChanged(sender, e);
+            // An empty name (a reload or reset) changes them all.
+            bool all = string.IsNullOrEmpty(e.PropertyName);
+            if ((all || e.PropertyName == "ConfirmCheckMenuBackground") && ConfirmCheckMenuBackgroundChanged != null)
+                ConfirmCheckMenuBackgroundChanged(this, global::System.EventArgs.Empty);
+            if ((all || e.PropertyName == "MenuBackground") && MenuBackgroundChanged != null)
+                MenuBackgroundChanged(this, global::System.EventArgs.Empty);
+            if ((all || e.PropertyName == "MenuSubsBackground") && MenuSubsBackgroundChanged != null)
+                MenuSubsBackgroundChanged(this, global::System.EventArgs.Empty);
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("SteelBlue")]
         public global::System.Drawing.Color ConfirmCheckMenuBackground

@@ -40,7 +40,7 @@ namespace Cleaner.Tests
         /// <summary>
         /// Shows the File Cleaner page, selects all locations and unchecks those not named.
         /// </summary>
-        private static CacheOptions ShowPage(MainFormElement main, params string[] names)
+        internal static CacheOptions ShowPage(MainFormElement main, params string[] names)
         {
             Ui.Click(main, "FileCleaner_Click");
             Application.DoEvents();
