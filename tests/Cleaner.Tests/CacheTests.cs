@@ -37,26 +37,9 @@ namespace Cleaner.Tests
             return path;
         }
 
-        /// <summary>
-        /// Shows the File Cleaner page, selects all locations and unchecks those not named.
-        /// </summary>
         internal static CacheOptions ShowPage(MainFormElement main, params string[] names)
         {
-            Ui.Click(main, "FileCleaner_Click");
-            Application.DoEvents();
-            var page = Ui.Page<CacheOptions>(main);
-            ((CheckBox)Ui.Get(page, "checkBoxSelectAll")).Checked = true;
-            var choices = (CheckedListBox)Ui.Get(page, "checkListBoxChoices");
-            for (int i = 0; i < choices.Items.Count; i++)
-            {
-                choices.SetItemChecked(i, names.Contains(choices.Items[i]));
-            }
-            return page;
-        }
-
-        private static void Click(Control page, string link)
-        {
-            Ui.Call(Ui.Get(page, link), "OnClick", EventArgs.Empty);
+            return Ui.ShowPage<CacheOptions>(main, "FileCleaner_Click", names);
         }
 
         [Fact]
@@ -67,7 +50,7 @@ namespace Cleaner.Tests
                 using (MainFormElement main = Ui.ShowMain())
                 {
                     CacheOptions page = ShowPage(main, Resources.NodeTemporaryTitle, Resources.MacroMedia);
-                    Click(page, "linkPreviewCache");
+                    Ui.Press(page, "linkPreviewCache");
 
                     var tree = (TreeView)Ui.Get(page, "treeViewMain");
                     string[] files = tree.Nodes.Cast<TreeNode>().SelectMany(node => node.Nodes.Cast<TreeNode>()).Select(node => node.Text).ToArray();
@@ -77,10 +60,10 @@ namespace Cleaner.Tests
                     Assert.True(File.Exists(_tempFile));
 
                     bool expanded = tree.Nodes[0].IsExpanded;
-                    Click(page, "labelPreviewCache");
+                    Ui.Press(page, "labelPreviewCache");
                     Assert.NotEqual(expanded, tree.Nodes[0].IsExpanded);
 
-                    Click(page, "linkClearList");
+                    Ui.Press(page, "linkClearList");
                     Assert.Empty(tree.Nodes);
                 }
             });
@@ -96,7 +79,7 @@ namespace Cleaner.Tests
                 using (MainFormElement main = Ui.ShowMain())
                 {
                     CacheOptions page = ShowPage(main, Resources.NodeTemporaryTitle, Resources.MacroMedia);
-                    Click(page, "linkDelete");
+                    Ui.Press(page, "linkDelete");
 
                     Assert.Equal(new[] { Resources.ConfirmDeleteFiles }, Ui.Messages);
                     Assert.False(File.Exists(_tempFile));
@@ -108,7 +91,7 @@ namespace Cleaner.Tests
                     Assert.True(main.AllCleanSizeList[CacheOptions.CountDeleteCalled] >= 10);
 
                     Ui.SaveAs = saved;
-                    Click(page, "linkSaveCleanedFile");
+                    Ui.Press(page, "linkSaveCleanedFile");
                 }
             });
             Assert.Contains(Resources.Removed + _tempFile, File.ReadAllLines(saved));
@@ -122,9 +105,9 @@ namespace Cleaner.Tests
                 using (MainFormElement main = Ui.ShowMain())
                 {
                     CacheOptions page = ShowPage(main, Resources.MacroMedia);
-                    Click(page, "linkDelete");
+                    Ui.Press(page, "linkDelete");
                     Make(Flash, "movie.sol");
-                    Click(page, "linkDelete");
+                    Ui.Press(page, "linkDelete");
                     Assert.Equal("Results: 6 KB - Total items removed: 2", ((Label)Ui.Get(page, "labelStatus")).Text);
                 }
             });
@@ -149,7 +132,7 @@ namespace Cleaner.Tests
             {
                 using (MainFormElement main = Ui.ShowMain())
                 {
-                    Click(ShowPage(main, Resources.NodeTemporaryTitle), "linkDelete");
+                    Ui.Press(ShowPage(main, Resources.NodeTemporaryTitle), "linkDelete");
                 }
             });
             Assert.True(File.Exists(_tempFile));
@@ -169,7 +152,7 @@ namespace Cleaner.Tests
                     // Due at once, the tick comes at the first DoEvents of the run, after the
                     // first location.
                     System.Threading.Thread.Sleep(20);
-                    Click(page, "linkDelete");
+                    Ui.Press(page, "linkDelete");
                     stop.Dispose();
                 }
             });

@@ -50,26 +50,9 @@ namespace Cleaner.Tests
             }
         }
 
-        /// <summary>
-        /// Shows the Registry page, selects all locations and unchecks those not named.
-        /// </summary>
         private static RegForm ShowPage(MainFormElement main, params string[] names)
         {
-            Ui.Click(main, "Registry_Click");
-            Application.DoEvents();
-            var page = Ui.Page<RegForm>(main);
-            ((CheckBox)Ui.Get(page, "checkBoxSelectAll")).Checked = true;
-            var choices = (CheckedListBox)Ui.Get(page, "checkListBoxChoices");
-            for (int i = 0; i < choices.Items.Count; i++)
-            {
-                choices.SetItemChecked(i, names.Contains(choices.Items[i]));
-            }
-            return page;
-        }
-
-        private static void Click(Control form, string control)
-        {
-            Ui.Call(Ui.Get(form, control), "OnClick", EventArgs.Empty);
+            return Ui.ShowPage<RegForm>(main, "Registry_Click", names);
         }
 
         private static string[] TreeTexts(Control form)
@@ -85,10 +68,10 @@ namespace Cleaner.Tests
                 using (MainFormElement main = Ui.ShowMain())
                 {
                     RegForm page = ShowPage(main, Resources.RunMru, Resources.TypedLocations);
-                    Click(page, "linkPreviewRegistry");
+                    Ui.Press(page, "linkPreviewRegistry");
                     Assert.Equal(new[] { Resources.TypedLocations + " ( 1 )", Resources.RunMru + " ( 2 )" }, TreeTexts(page).OrderByDescending(t => t));
 
-                    Click(page, "linkClearList");
+                    Ui.Press(page, "linkClearList");
                     Assert.Empty(TreeTexts(page));
                 }
             });
@@ -103,8 +86,8 @@ namespace Cleaner.Tests
                 using (MainFormElement main = Ui.ShowMain())
                 {
                     RegForm page = ShowPage(main, Resources.RunMru, Resources.TypedUrlTitle);
-                    Click(page, "linkPreviewRegistry");
-                    Click(page, "linkDelete");
+                    Ui.Press(page, "linkPreviewRegistry");
+                    Ui.Press(page, "linkDelete");
                     Assert.Equal(new[] { Resources.ConfirmDeleteFiles }, Ui.Messages);
                     Assert.Equal(Resources.RegistryCleanedCount + 3, TreeTexts(page)[0]);
                     Assert.Empty(Values(Explorer + "RunMRU"));
@@ -120,15 +103,15 @@ namespace Cleaner.Tests
                             return;
                         }
                         restore.Stop();
-                        Click(dialog, "buttonLoadSaved");
+                        Ui.Press(dialog, "buttonLoadSaved");
                         TreeNode saved = ((TreeView)Ui.Get(dialog, "treeViewMain")).Nodes[0];
                         listed = saved.Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray();
                         saved.Checked = true;
-                        Click(dialog, "buttonRestore");
+                        Ui.Press(dialog, "buttonRestore");
                         dialog.Close();
                     };
                     restore.Start();
-                    Click(page, "linkRestore");
+                    Ui.Press(page, "linkRestore");
                     restore.Dispose();
 
                     Assert.Contains(Resources.RunMru, listed);
@@ -218,12 +201,12 @@ namespace Cleaner.Tests
                         return;
                     }
                     startup.Items.Cast<ListViewItem>().Single(item => item.Text == name).Checked = true;
-                    Click(page, "linkUpdateStartupItems");
+                    Ui.Press(page, "linkUpdateStartupItems");
                     Assert.DoesNotContain(startup.Items.Cast<ListViewItem>(), item => item.Text == name);
 
                     using (var dialog = new RegUpdateForm { AllowStartup = true })
                     {
-                        Click(dialog, "buttonStartupItems");
+                        Ui.Press(dialog, "buttonStartupItems");
                         TreeNode header = ((TreeView)Ui.Get(dialog, "treeViewMain")).Nodes[0];
                         Assert.Equal(Resources.RestoreStartupItems, header.Text);
                         Assert.Contains(header.Nodes.Cast<TreeNode>(), node => node.Text == name && node.Nodes[0].Text == "/bin/true");

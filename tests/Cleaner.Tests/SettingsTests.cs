@@ -25,11 +25,6 @@ namespace Cleaner.Tests
             Settings.Default.Reset();
         }
 
-        private static void Click(Control form, string control)
-        {
-            Ui.Call(Ui.Get(form, control), "OnClick", EventArgs.Empty);
-        }
-
         private static T Control<T>(Form form, string name)
         {
             return (T)Ui.Get(form, name);
@@ -56,7 +51,7 @@ namespace Cleaner.Tests
                         Control<CheckBox>(settings, "checkBoxAlwaysConfirm").Checked = false;
                         Control<CheckBox>(settings, "checkBoxShowErrors").Checked = false;
                         Control<RadioButton>(settings, "radioStartCache").Checked = true;
-                        Click(settings, "buttonOk");
+                        Ui.Press(settings, "buttonOk");
                     };
                     dialogTimer.Start();
                     Ui.Click(main, "Settings_Click");
@@ -85,10 +80,10 @@ namespace Cleaner.Tests
                 using (var settings = new SettingsForm())
                 {
                     Control<CheckBox>(settings, "checkPlaySounds").Checked = false;
-                    Click(settings, "buttonApply");
+                    Ui.Press(settings, "buttonApply");
                     Assert.False(Control<Button>(settings, "buttonApply").Enabled);
                     Control<RadioButton>(settings, "radioClearClipboard").Checked = true;
-                    Click(settings, "buttonCancel");
+                    Ui.Press(settings, "buttonCancel");
                 }
             });
             Assert.False(Settings.Default.PlaySounds);
@@ -137,7 +132,7 @@ namespace Cleaner.Tests
             {
                 using (var settings = new SettingsForm())
                 {
-                    Click(settings, "buttonLoadDefault");
+                    Ui.Press(settings, "buttonLoadDefault");
                     Assert.True(Control<CheckBox>(settings, "checkBoxAlwaysConfirm").Checked);
                     Assert.Equal("SteelBlue", Control<ComboBox>(settings, "comboBoxColorMenuBar").SelectedItem);
                 }

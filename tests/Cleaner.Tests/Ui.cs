@@ -99,6 +99,24 @@ namespace Cleaner.Tests
         }
 
         /// <summary>
+        /// Shows a page of the main window through its click handler, selects all of its
+        /// locations and unchecks those not named.
+        /// </summary>
+        internal static T ShowPage<T>(MainFormElement main, string handler, params string[] names) where T : Control
+        {
+            Click(main, handler);
+            Application.DoEvents();
+            T page = Page<T>(main);
+            ((CheckBox)Get(page, "checkBoxSelectAll")).Checked = true;
+            var choices = (CheckedListBox)Get(page, "checkListBoxChoices");
+            for (int i = 0; i < choices.Items.Count; i++)
+            {
+                choices.SetItemChecked(i, names.Contains(choices.Items[i]));
+            }
+            return page;
+        }
+
+        /// <summary>
         /// Reads a field of the object (or of the type, for a static field).
         /// </summary>
         internal static object Get(object target, string name)
@@ -144,6 +162,14 @@ namespace Cleaner.Tests
         internal static void Click(object form, string handler)
         {
             Call(form, handler, form, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Clicks the named control of the form, raising its Click event.
+        /// </summary>
+        internal static void Press(Control form, string control)
+        {
+            Call(Get(form, control), "OnClick", EventArgs.Empty);
         }
     }
 }

@@ -22,11 +22,6 @@ namespace Cleaner.Tests
             Ui.Answer = DialogResult.Yes;
         }
 
-        private static void Click(Control form, string control)
-        {
-            Ui.Call(Ui.Get(form, control), "OnClick", EventArgs.Empty);
-        }
-
         /// <summary>
         /// Runs the action on the first open dialog of type T once it shows, then closes it.
         /// </summary>
@@ -58,7 +53,7 @@ namespace Cleaner.Tests
                 {
                     Ui.Click(main, "ButtonClipboard_Click");
                     var page = Ui.Page<ClipboardOptionMenu>(main);
-                    Click(page, "linkClearClipboard");
+                    Ui.Press(page, "linkClearClipboard");
 
                     Assert.StartsWith(Resources.ClipboardMessage, Assert.Single(Ui.Messages));
                     Assert.False(Clipboard.ContainsText());
@@ -110,6 +105,7 @@ namespace Cleaner.Tests
         {
             string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
             string[] rows = null;
+            uint registryItems = 0;
             Ui.Run(() =>
             {
                 using (MainFormElement main = Ui.ShowMain())
@@ -119,15 +115,16 @@ namespace Cleaner.Tests
                     Ui.Click(main, "StatisticsMenuItem_Click");
                     var page = Ui.Page<StatisticsOption>(main);
                     rows = ((ListBox)Ui.Get(page, "listBoxContent")).Items.Cast<string>().ToArray();
+                    registryItems = main.RegistryTotalSessionItems;
 
                     Ui.SaveAs = saved;
-                    Click(page, "linkSaveText");
+                    Ui.Press(page, "linkSaveText");
                 }
             });
             Assert.Equal(Resources.CacheResultFormat, rows[0]);
             Assert.Contains(rows, row => row.StartsWith(Resources.PerClean + " " + CacheOptions.CountDeleteCalled + " "));
             Assert.Contains(Resources.StatCacheCleanCount + CacheOptions.CountDeleteCalled, rows);
-            Assert.Contains(Resources.RegTotalItemsRemoved + " " + RegForm.TotalSessionItemsCleaned, rows);
+            Assert.Contains(Resources.RegTotalItemsRemoved + " " + registryItems, rows);
             Assert.Equal(rows, File.ReadAllLines(saved));
         }
 
