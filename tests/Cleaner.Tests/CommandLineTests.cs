@@ -36,12 +36,12 @@ namespace Cleaner.Tests
             start.EnvironmentVariables["TMPDIR"] = _temp;
             using (Process process = Process.Start(start))
             {
-                string output = process.StandardOutput.ReadToEndAsync().Result;
                 bool ended = process.WaitForExit(60000);
                 if (!ended)
                 {
                     process.Kill();
                 }
+                string output = process.StandardOutput.ReadToEnd();
                 Assert.True(ended, "the program did not end: " + output);
                 return output;
             }
