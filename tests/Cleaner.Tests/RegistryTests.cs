@@ -94,25 +94,17 @@ namespace Cleaner.Tests
                     Assert.Empty(Values(TypedUrls));
 
                     string[] listed = null;
-                    var restore = new Timer { Interval = 100 };
-                    restore.Tick += (s, e) =>
+                    using (Ui.OnDialog<RegUpdateForm>(dialog =>
                     {
-                        RegUpdateForm dialog = Application.OpenForms.OfType<RegUpdateForm>().FirstOrDefault();
-                        if (dialog == null)
-                        {
-                            return;
-                        }
-                        restore.Stop();
                         Ui.Press(dialog, "buttonLoadSaved");
                         TreeNode saved = ((TreeView)Ui.Get(dialog, "treeViewMain")).Nodes[0];
                         listed = saved.Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray();
                         saved.Checked = true;
                         Ui.Press(dialog, "buttonRestore");
-                        dialog.Close();
-                    };
-                    restore.Start();
-                    Ui.Press(page, "linkRestore");
-                    restore.Dispose();
+                    }))
+                    {
+                        Ui.Press(page, "linkRestore");
+                    }
 
                     Assert.Contains(Resources.RunMru, listed);
                     Assert.Contains(Resources.TypedUrlTitle, listed);

@@ -37,25 +37,18 @@ namespace Cleaner.Tests
             {
                 using (MainFormElement main = Ui.ShowMain())
                 {
-                    var dialogTimer = new Timer { Interval = 100 };
-                    dialogTimer.Tick += (s, e) =>
+                    using (Ui.OnDialog<SettingsForm>(settings =>
                     {
-                        SettingsForm settings = Application.OpenForms.OfType<SettingsForm>().FirstOrDefault();
-                        if (settings == null)
-                        {
-                            return;
-                        }
-                        dialogTimer.Stop();
                         Control<ComboBox>(settings, "comboBoxColorMenuBar").SelectedItem = "Red";
                         Control<ComboBox>(settings, "comboBoxMenuTextColor").SelectedItem = "Navy";
                         Control<CheckBox>(settings, "checkBoxAlwaysConfirm").Checked = false;
                         Control<CheckBox>(settings, "checkBoxShowErrors").Checked = false;
                         Control<RadioButton>(settings, "radioStartCache").Checked = true;
                         Ui.Press(settings, "buttonOk");
-                    };
-                    dialogTimer.Start();
-                    Ui.Click(main, "Settings_Click");
-                    dialogTimer.Dispose();
+                    }))
+                    {
+                        Ui.Click(main, "Settings_Click");
+                    }
 
                     Assert.Equal(Color.Red.ToArgb(), ((Control)Ui.Get(main, "toolAllOptions")).BackColor.ToArgb());
                     Assert.Equal(Color.Red.ToArgb(), ((Control)Ui.Get(main, "checkBoxClipConfirm")).BackColor.ToArgb());

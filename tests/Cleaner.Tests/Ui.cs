@@ -117,6 +117,26 @@ namespace Cleaner.Tests
         }
 
         /// <summary>
+        /// Runs the action on the first open dialog of type T once it shows, then closes it.
+        /// </summary>
+        internal static System.Windows.Forms.Timer OnDialog<T>(Action<T> action) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    action(dialog);
+                    dialog.Close();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
         /// Reads a field of the object (or of the type, for a static field).
         /// </summary>
         internal static object Get(object target, string name)

@@ -22,26 +22,6 @@ namespace Cleaner.Tests
             Ui.Answer = DialogResult.Yes;
         }
 
-        /// <summary>
-        /// Runs the action on the first open dialog of type T once it shows, then closes it.
-        /// </summary>
-        private static System.Windows.Forms.Timer OnDialog<T>(Action<T> action) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    action(dialog);
-                    dialog.Close();
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
         [Fact]
         public void ClipboardLinkClearsTheClipboardAfterAsking()
         {
@@ -157,7 +137,7 @@ namespace Cleaner.Tests
             Ui.Run(() =>
             {
                 using (MainFormElement main = Ui.ShowMain())
-                using (OnDialog<AboutCleaner>(about => shown = ((Label)Ui.Get(about, "labelProduct")).Text))
+                using (Ui.OnDialog<AboutCleaner>(about => shown = ((Label)Ui.Get(about, "labelProduct")).Text))
                 {
                     Ui.Click(main, "AboutMenu_Click");
                 }
