@@ -82,7 +82,6 @@ namespace Cleaner.Handler.Forms
             linkStartButton.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             linkStartButton.VisitedLinkColor = System.Drawing.Color.Beige;
             linkStartButton.MouseLeave += new EventHandler(Link_OnLeave);
-            linkStartButton.LinkClicked += new LinkLabelLinkClickedEventHandler(OpenLink_Clicked);
             linkStartButton.Click += new EventHandler(LinkDefrag_Clicked);
             linkStartButton.MouseEnter += new EventHandler(Link_OnEnter);
             // 
@@ -204,7 +203,6 @@ namespace Cleaner.Handler.Forms
             linkDefrag.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             linkDefrag.VisitedLinkColor = System.Drawing.Color.Beige;
             linkDefrag.MouseLeave += new EventHandler(Link_OnLeave);
-            linkDefrag.LinkClicked += new LinkLabelLinkClickedEventHandler(OpenDefrag_Clicked);
             linkDefrag.Click += new EventHandler(LinkDefrag_Clicked);
             linkDefrag.MouseEnter += new EventHandler(Link_OnEnter);
             // 
@@ -224,7 +222,6 @@ namespace Cleaner.Handler.Forms
             linkRestore.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             linkRestore.VisitedLinkColor = System.Drawing.Color.Beige;
             linkRestore.MouseLeave += new EventHandler(Link_OnLeave);
-            linkRestore.LinkClicked += new LinkLabelLinkClickedEventHandler(OpenRestore_Clicked);
             linkRestore.Click += new EventHandler(LinkDefrag_Clicked);
             linkRestore.MouseEnter += new EventHandler(Link_OnEnter);
             // 

@@ -38,11 +38,15 @@ namespace Cleaner.Handler.Forms
             radioNone.Checked = !radioRegistryStart.Checked && !radioStartCache.Checked && !radioClearClipboard.Checked;
 
             // Controls holds only the direct children (tab control, button panel, title), not the
-            // nested controls.
+            // nested controls. A hard reset runs this again, so the handler is removed before it is
+            // added and stays subscribed once.
             foreach( Control control in Controls )
             {
                 if( control != null )
+                {
+                    control.KeyUp -= SettingsForm_KeyUp;
                     control.KeyUp += SettingsForm_KeyUp;
+                }
             }
 
             try
@@ -357,7 +361,7 @@ namespace Cleaner.Handler.Forms
             switch( tabSettings.SelectedIndex )
             {
                 case 0:
-                    groupBoxGlobal.Focus();
+                    checkBoxAlwaysConfirm.Focus();
                     break;
 
                 case 1:

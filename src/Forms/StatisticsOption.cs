@@ -75,9 +75,9 @@ namespace Cleaner.Handler.Forms
                         }
                         catch
                         {
-                            // A failed write returns without telling the user. The finally still
-                            // runs first.
-                            return;
+                            // A failed write reaches the error handler, which tells the user. The
+                            // finally still runs first.
+                            throw new CleanException(ExceptionType.General);
                         }
                         finally
                         {
