@@ -41,7 +41,9 @@ namespace Cleaner.Handler
             try
             {
                 var rootDirInfo = new DirectoryInfo(path);
-                var files = rootDirInfo.GetFiles("*.*", SearchOption.AllDirectories);
+                // Only the top folder's own files here; the files of each subfolder follow its name
+                // below.
+                var files = rootDirInfo.GetFiles("*.*", SearchOption.TopDirectoryOnly);
                 var subDirs = rootDirInfo.GetDirectories("*.*", SearchOption.AllDirectories);
 
                 foreach (var fi in files)
@@ -193,6 +195,9 @@ namespace Cleaner.Handler
                 }
                 catch
                 {
+                    // A folder that cannot be listed is reported to the caller rather than
+                    // returned as nothing to clean.
+                    throw;
                 }
             }
 
@@ -236,9 +241,9 @@ namespace Cleaner.Handler
 
 
         /// <summary>
-        /// Empties the user's temp folder and has no file-name exclusions. Bytes reclaimed are
-        /// counted with the same add-then-subtract rule as DeleteFiles. An empty temp path returns
-        /// 0.
+        /// Empties the user's temp folder but for the kept folder, and has no file-name exclusions.
+        /// Bytes reclaimed are counted with the same add-then-subtract rule as DeleteFiles. An
+        /// empty temp path returns 0.
         /// </summary>
         internal static long DeleteTempFiles(object control, object list)
         {
@@ -247,6 +252,8 @@ namespace Cleaner.Handler
 
             if (String.IsNullOrEmpty(path)) return filesize;
             var tempDirInfo = new DirectoryInfo(path);
+            // Everything under the kept folder stays with it.
+            var kept = Path.Combine(path, Properties.Resources.McaffeeTemp) + Path.DirectorySeparatorChar;
             try
             {
                 var tempFiles = tempDirInfo.GetFiles("*.*", SearchOption.AllDirectories);
@@ -256,6 +263,7 @@ namespace Cleaner.Handler
                     foreach (var fileInfo in tempFiles)
                     {
                         if (_cancel) break;
+                        if (fileInfo.FullName.StartsWith(kept, StringComparison.Ordinal)) continue;
                         try
                         {
                             filesize += fileInfo.Length;
@@ -274,8 +282,9 @@ namespace Cleaner.Handler
                         try
                         {
                             // The folder whose name equals the McaffeeTemp resource is kept, along
-                            // with its subfolders. The comparison is ordinal and case-sensitive.
-                            if (!dirInfo.Name.Equals(Properties.Resources.McaffeeTemp))
+                            // with its files and subfolders. The comparison is ordinal and
+                            // case-sensitive.
+                            if (!dirInfo.Name.Equals(Properties.Resources.McaffeeTemp) && !dirInfo.FullName.StartsWith(kept, StringComparison.Ordinal))
                             {
                                 dirInfo.Delete(true);
                                 AddToList(dirInfo.Name, list, control);
@@ -293,6 +302,9 @@ namespace Cleaner.Handler
             }
             catch
             {
+                // A folder that cannot be listed is reported to the caller rather than returned as
+                // nothing to clean.
+                throw;
             }
             return filesize;
         }

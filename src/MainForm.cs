@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Media;
 using System.Security;
 using System.Security.Permissions;
@@ -256,11 +257,11 @@ namespace Cleaner.Handler
                 }
                 catch (IOException)
                 {
-                    drives[0] = Cleaner.Handler.Properties.Resources.DriveErrorDefault;
+                    drives = new string[] { Cleaner.Handler.Properties.Resources.DriveErrorDefault };
                 }
                 catch (SecurityException)
                 {
-                    drives[0] = Cleaner.Handler.Properties.Resources.DriveErrorDefault;
+                    drives = new string[] { Cleaner.Handler.Properties.Resources.DriveErrorDefault };
                 }
             }
             finally
@@ -549,7 +550,8 @@ namespace Cleaner.Handler
         private void ViewTempInterPath()
         {
             // temp files
-            if (this.checkListBoxChoices.CheckedItems.Contains("Temporary Files"))
+            // LoadLists shows the choices upper-cased, so the text is compared without regard to case.
+            if (this.checkListBoxChoices.CheckedItems.Cast<object>().Any(item => item.ToString().Equals(Cleaner.Handler.Properties.Resources.NodeTemporaryTitle, StringComparison.CurrentCultureIgnoreCase)))
             {
                 List<string> tempDirInfoList = new List<string>();
 
@@ -668,7 +670,8 @@ namespace Cleaner.Handler
 
             if (this.dictionaryCustom == null)
             {
-                dictionaryCustom = CustomLocation.GetLocations();
+                // Before any locations were saved there is nothing to clean.
+                dictionaryCustom = CustomLocation.GetLocations() ?? new StringDictionary();
             }
 
             long fileCurrent = 0;
@@ -1097,8 +1100,6 @@ namespace Cleaner.Handler
             catch (Exception)
             {
                 MessageBox.Show(Cleaner.Handler.Properties.Resources.LocationFailOpen, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
-                // The message is shown and the exception is still rethrown to the caller.
-                throw;
             }
         }
 
@@ -1147,6 +1148,9 @@ namespace Cleaner.Handler
             {
                 this.DeleteFiles();
             }
+
+            // A stop during the run makes RunWorkerCompleted report it as cancelled.
+            e.Cancel = this.backWorker.CancellationPending;
         }
 
         /// <summary>
@@ -1185,6 +1189,12 @@ namespace Cleaner.Handler
             this.treeViewMain.Nodes.Add(lblToolStrpStatusCount.Text);
 
             this.progressBarMain.Value = 0;
+
+            // A failure that ended DeleteFiles is told, not shown as a normal result.
+            if (e.Error != null)
+            {
+                ErrorLog.ShowFriendlyMessage(Cleaner.Handler.Properties.Resources.ErrorDefaultMessage, MessageBoxIcon.Asterisk);
+            }
 
             if (this.playSoundsMenuItem.Checked)
             {
@@ -1381,19 +1391,23 @@ namespace Cleaner.Handler
             {
                 if (!this.backWorker.CancellationPending)
                 {
-                    // The static flag is set before CancelAsync; DoWork does not check
-                    // CancellationPending, so the worker keeps running until DeleteFiles returns.
+                    // The static flag is set before CancelAsync; the worker keeps running until
+                    // DeleteFiles returns, and DoWork then marks the run as cancelled.
                     CleanUpTemp.Cancel = true;
                     this.backWorker.CancelAsync();
                 }
             }
             finally
             {
-                // The finally re-enables the commands at once, not when RunWorkerCompleted runs.
-                this.deleteFilesToolStripMenuItem.Enabled = true;
-                this.searchFilesToolStripMenuItem.Enabled = true;
-                this.stripBtnView.Enabled = true;
-                this.stripBtnDelete.Enabled = true;
+                // While the worker still runs the commands stay off, as a second RunWorkerAsync
+                // would throw; RunWorkerCompleted turns them back on.
+                if (!this.backWorker.IsBusy)
+                {
+                    this.deleteFilesToolStripMenuItem.Enabled = true;
+                    this.searchFilesToolStripMenuItem.Enabled = true;
+                    this.stripBtnView.Enabled = true;
+                    this.stripBtnDelete.Enabled = true;
+                }
             }
         }
 

@@ -533,9 +533,8 @@ namespace Cleaner.Handler
 		/// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
 		void ExitMenu_Click(object sender, EventArgs e)
 		{
-			// The base call goes straight to Form.Dispose(bool), not to the override or the
-			// private Dispose in this class.
-			base.Dispose(true);
+			// Closing runs Form_Closing, which saves the last page and disposes the pages.
+			Close();
 			Application.Exit();
 		}
 

@@ -399,11 +399,13 @@ namespace Cleaner.Handler.Forms
                     // Let's show how much space we removed
                     string memString = string.Empty;
 
-                    // Only the unit label depends on the size. The number written into the results
-                    // text is the raw sum.
+                    // The sum is shown in the unit of its label: millions of bytes as MB, thousands
+                    // as KB.
+                    double memSize = allDeleteSizes / 1000d;
                     if (allDeleteSizes > 999999)
                     {
                         memString = Properties.Resources.MBText;
+                        memSize = allDeleteSizes / 1000000d;
                     }
                     else
                     {
@@ -417,7 +419,7 @@ namespace Cleaner.Handler.Forms
                     {
                         String results = string.Empty;
 
-                        sbResult.Append("Results: ").Append(allDeleteSizes);
+                        sbResult.Append("Results: ").Append(memSize.ToString("N", StaticString.CultureUse));
                         sbResult.Append(' ').Append(memString).Append(' ');
                         sbResult.Append("- Total items removed: ").Append(_previewList.Count);
 
@@ -446,10 +448,12 @@ namespace Cleaner.Handler.Forms
                         );
 
                         String memText = Properties.Resources.MB;
+                        double sessionSize = _totalMemorySizeCleaned / 1000d;
 
                         if (_totalMemorySizeCleaned > 999999)
                         {
                             memText = Properties.Resources.MBText;
+                            sessionSize = _totalMemorySizeCleaned / 1000000d;
                         }
                         else
                         {
@@ -459,7 +463,7 @@ namespace Cleaner.Handler.Forms
                         if (root != null)
                         {
                             TreeNode current = root.Nodes.Add(Properties.Resources.MemoryFree       +
-                                                              _totalMemorySizeCleaned.ToString("N", StaticString.CultureUse) +
+                                                              sessionSize.ToString("N", StaticString.CultureUse) +
                                                               " " + memText);
                             if (current != null)
                             {
@@ -474,7 +478,7 @@ namespace Cleaner.Handler.Forms
                         else
                         {
                             TreeNode node = treeViewMain.Nodes.Add(Properties.Resources.MemoryFree       +
-                                                                   _totalMemorySizeCleaned.ToString("N", StaticString.CultureUse) +
+                                                                   sessionSize.ToString("N", StaticString.CultureUse) +
                                                                    " " + memText);
                             if (node != null)
                             {
@@ -554,10 +558,12 @@ namespace Cleaner.Handler.Forms
                             try
                             {
                                 String unit = Properties.Resources.MB;
+                                double size = dateList[count] / 1000d;
 
                                 if (dateList[count] > 999999)
                                 {
                                     unit = Properties.Resources.MBText;
+                                    size = dateList[count] / 1000000d;
                                 }
                                 else
                                 {
@@ -566,7 +572,7 @@ namespace Cleaner.Handler.Forms
 
                                 TreeNode each = eachNode.Nodes.Add(count                                              +
                                                                    Properties.Resources.MemoryFree.Insert(0, " ")     +
-                                                                   dateList[count].ToString("N", StaticString.CultureUse) +
+                                                                   size.ToString("N", StaticString.CultureUse) +
                                                                    " " + unit);
                                 if (each != null)
                                 {
@@ -1299,9 +1305,9 @@ namespace Cleaner.Handler.Forms
                     {
                         try
                         {
-                            // Written as ASCII, so any character outside ASCII in a path becomes
-                            // '?'. Write failures return with no message.
-                            System.IO.File.WriteAllText(fileDialog.FileName, sb.ToString(), Encoding.ASCII);
+                            // Written as UTF-8, so every character of a path is kept. Write
+                            // failures return with no message.
+                            System.IO.File.WriteAllText(fileDialog.FileName, sb.ToString(), Encoding.UTF8);
                         }
                         catch (ArgumentNullException)
                         {
@@ -1646,7 +1652,6 @@ namespace Cleaner.Handler.Forms
 			this.linkSaveCleanedFile.Text = "Save To File";
 			this.linkSaveCleanedFile.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.linkSaveCleanedFile.VisitedLinkColor = System.Drawing.Color.Beige;
-			this.linkSaveCleanedFile.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.SaveCleaned_LinkClick);
 			this.linkSaveCleanedFile.Click += new System.EventHandler(this.SaveFile_Click);
 			// 
 			// splitHorizontal

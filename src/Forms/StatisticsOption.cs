@@ -184,10 +184,9 @@ namespace Cleaner.Handler.Forms
                     // The per-run line drops the label's colon, while the session line below keeps
                     // it.
                     saveItemBuilder.Append(Properties.Resources.MemoryFree.Replace(':', ' '));
-                    saveItemBuilder.AppendFormat("{0:N}", mainClean.AllCleanSizeList[key]);
-                    // Values under 1,000,000 get the KB label and larger ones get MB. The number
-                    // itself is not rescaled, so 2500000 prints as "2,500,000.00" followed by the
-                    // MB text in an en-US culture.
+                    // Values under 1,000,000 bytes are shown in KB and larger ones in MB, so 2500000
+                    // prints as "2.50" followed by the MB text in an en-US culture.
+                    saveItemBuilder.AppendFormat("{0:N}", mainClean.AllCleanSizeList[key] / (mainClean.AllCleanSizeList[key] >= 1000000UL ? 1000000d : 1000d));
                     if (mainClean.AllCleanSizeList[key] < 100000UL)
                     {
                         saveItemBuilder.Append(chSpace).Append(Properties.Resources.KBText);
@@ -211,7 +210,7 @@ namespace Cleaner.Handler.Forms
                     // This uses the same one-million cut-off as the per-run lines.
                     string counter = mainClean.CacheSessionSize >= 1000000UL ? Properties.Resources.MBText : Properties.Resources.KBText;
                     this.listBoxContent.Items.Add(Properties.Resources.MemoryFree +
-                        mainClean.CacheSessionSize.ToString("N", StaticString.CultureUse) + chSpace + counter);
+                        (mainClean.CacheSessionSize / (mainClean.CacheSessionSize >= 1000000UL ? 1000000d : 1000d)).ToString("N", StaticString.CultureUse) + chSpace + counter);
                     this.listBoxContent.Items.Add(chSpace);
                     this.listBoxContent.Items.Add(Properties.Resources.RegResultFormat);
                     this.listBoxContent.Items.Add(chSpace);

@@ -91,9 +91,10 @@ namespace Cleaner.Tests
                     Assert.True(main.AllCleanSizeList[CacheOptions.CountDeleteCalled] >= 10);
 
                     Ui.SaveAs = saved;
-                    Ui.Press(page, "linkSaveCleanedFile");
+                    Ui.ClickText((LinkLabel)Ui.Get(page, "linkSaveCleanedFile"));
                 }
             });
+            Assert.Single(Ui.Messages, saved);
             Assert.Contains(Resources.Removed + _tempFile, File.ReadAllLines(saved));
         }
 
@@ -108,7 +109,10 @@ namespace Cleaner.Tests
                     Ui.Press(page, "linkDelete");
                     Make(Flash, "movie.sol");
                     Ui.Press(page, "linkDelete");
-                    Assert.Equal("Results: 6 KB - Total items removed: 2", ((Label)Ui.Get(page, "labelStatus")).Text);
+                    Assert.Equal("Results: 0.01 KB - Total items removed: 2", ((Label)Ui.Get(page, "labelStatus")).Text);
+                    File.WriteAllBytes(Make(Flash, "big.sol"), new byte[2500000]);
+                    Ui.Press(page, "linkDelete");
+                    Assert.Equal("Results: 2.50 MB - Total items removed: 2", ((Label)Ui.Get(page, "labelStatus")).Text);
                 }
             });
         }

@@ -20,7 +20,8 @@ namespace Cleaner.Tests
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
         /// <summary>
-        /// Texts of the message boxes answered since the last Run.
+        /// Texts of the message boxes, and the file names of the save dialogs, answered since the
+        /// last Run.
         /// </summary>
         internal static readonly List<string> Messages = new List<string>();
 
@@ -71,6 +72,7 @@ namespace Cleaner.Tests
                 }
                 else if (form.GetType().Name == "DialogForm" && Get(form, "owner") is FileDialog dialog)
                 {
+                    Messages.Add(SaveAs);
                     ((Control)Get(dialog, "fileNameComboBox")).Text = SaveAs;
                     ((Button)Get(dialog, "openSaveButton")).PerformClick();
                 }
@@ -182,6 +184,19 @@ namespace Cleaner.Tests
         internal static void Click(object form, string handler)
         {
             Call(form, handler, form, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Clicks the text of the link with the mouse, as the window system sends the button down
+        /// and up.
+        /// </summary>
+        internal static void ClickText(LinkLabel link)
+        {
+            int y = Enumerable.Range(0, link.Height).First(row => Call(link, "PointInLink", 10, row) != null);
+            foreach (int message in new[] { 0x201, 0x202 })
+            {
+                Call(link, "WndProc", Message.Create(link.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)((y << 16) | 10)));
+            }
         }
 
         /// <summary>

@@ -67,13 +67,7 @@ namespace Cleaner.Tests
                 using (MainFormElement main = Ui.ShowMain())
                 {
                     var page = Ui.Page<DefaultStartOptions>(main);
-                    var link = (LinkLabel)Ui.Get(page, linkName);
-                    int y = Enumerable.Range(0, link.Height).First(row => Ui.Call(link, "PointInLink", 10, row) != null);
-                    // The button down and up of a click on the text, as the window system sends them.
-                    foreach (int message in new[] { 0x201, 0x202 })
-                    {
-                        Ui.Call(link, "WndProc", Message.Create(link.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)((y << 16) | 10)));
-                    }
+                    Ui.ClickText((LinkLabel)Ui.Get(page, linkName));
                     var launches = (ListView)Ui.Get(page, "listViewLaunch");
                     Assert.Single(launches.Items.Cast<ListViewItem>(), item => item.Text == Resources.ResourceManager.GetString(failure));
                 }

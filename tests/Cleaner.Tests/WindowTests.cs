@@ -164,15 +164,19 @@ namespace Cleaner.Tests
         [Fact]
         public void ExitEndsTheProgram()
         {
+            MainFormElement.FormSettingUser.LastTab = 0;
+            MainFormElement.FormSettingUser.Save();
             Ui.Run(() =>
             {
                 var main = new MainFormElement();
                 var exit = new System.Windows.Forms.Timer { Interval = 100 };
-                exit.Tick += (s, e) => { exit.Stop(); Ui.Click(main, "ExitMenu_Click"); };
+                exit.Tick += (s, e) => { exit.Stop(); Ui.Click(main, "ButtonClipboard_Click"); Ui.Click(main, "ExitMenu_Click"); };
                 exit.Start();
                 Application.Run(main);
                 Assert.True(main.IsDisposed);
             });
+            Ui.SetStatic(typeof(MainFormElement), "_formSettings", null);
+            Assert.Equal((int)OptionStatus.Clipboard, new FormSettings().LastTab);
         }
 
         [Theory]
