@@ -1184,7 +1184,8 @@ namespace Cleaner.Handler.Forms
 
                     // Works on whatever the last preview left in _previewed, in preview order.
                     // With external set, the preview has just been rebuilt.
-                    foreach (RegistryKeyValuePair r in this._previewed)
+                    // A copy is walked, as a preview started during the clean empties the list.
+                    foreach (RegistryKeyValuePair r in this._previewed.ToArray())
                     {   //Allow stop on false request...
                         if (!this._isBusy) break;
 
@@ -1572,8 +1573,9 @@ namespace Cleaner.Handler.Forms
                 
                 ListViewItem lvi = null;
 
-                //Clear list view...
+                //Clear list view, and the entries checked in it...
                 this.listRemoved.Items.Clear();
+                this._checkedStartupList.Clear();
 
                 foreach (string t in sitemRoot)
                 {   //Convert item from section format into list array list...

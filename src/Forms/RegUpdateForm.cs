@@ -103,7 +103,7 @@ namespace Cleaner.Handler.Forms
                 }
 
                 treeViewMain.ExpandAll();
-                buttonRestore.Enabled = true;
+                buttonRestore.Enabled = treeViewMain.Nodes[0].Nodes.Count > 0;
             }
             else
             {

@@ -387,7 +387,7 @@ namespace Cleaner.Handler.Systems
 
 			try
 			{
-				string msConfigPath = @"C:\windows\system32\msconfig.exe";
+				string msConfigPath = Environment.ExpandEnvironmentVariables(@"%windir%\system32\msconfig.exe");
 
 				// A missing msconfig returns false instead of throwing.
 				if (!File.Exists(msConfigPath))
@@ -591,8 +591,9 @@ namespace Cleaner.Handler.Systems
 						}
 
 						// In count-only mode the return value is the number of entries found
-						// across all user recycle folders.
-						cleared += dirFileInfo.Length;
+						// across all user recycle folders; otherwise each delete counts below.
+						if (countOnly)
+							cleared += dirFileInfo.Length;
 
 						if (!recFiles.Contains(dirFileInfo))
 							recFiles.Add(dirFileInfo);
@@ -650,10 +651,7 @@ namespace Cleaner.Handler.Systems
 							}
 							catch
 							{
-								// A failed delete lowers the running total by one, but never below
-								// zero.
-								if (cleared > 0)
-									--cleared;
+								// A failed delete is not counted.
 							}
 						}
 					}
@@ -1332,6 +1330,10 @@ namespace Cleaner.Handler.Systems
 						{
 							foreach(string subKey in RegistryKey.GetSubKeyNames())
 							{
+								// The previous subkey is closed before the next one is opened.
+								if (subKeyClone != null)
+									subKeyClone.Close();
+
 								subKeyClone = RegistryKey.OpenSubKey(subKey, true);
 
 								if (subKeyClone.ValueCount > 0)
@@ -1378,7 +1380,7 @@ namespace Cleaner.Handler.Systems
 
 											start = RegistryKey.SubKeyCount;
 											RegistryKey.DeleteSubKeyTree(subKey);
-											cleared += start;
+											cleared += start - RegistryKey.SubKeyCount;
 										}
 									}
 								}
@@ -1459,6 +1461,7 @@ namespace Cleaner.Handler.Systems
 						// fall back to the Wow6432Node key.
 						if (cleared == -1)
 						{
+							key.Close();
 							key = Registry.LocalMachine;
 							key = key.OpenSubKey(RegNames.OSSixFour + "\\Run", true);
 							key.DeleteValue(values[0], false);
@@ -1495,7 +1498,8 @@ namespace Cleaner.Handler.Systems
 			if (String.IsNullOrEmpty(item))
 				return false;
 
-			string[] values = item.Split(split);
+			// Only the first split character ends the name, so a command holding it stays whole.
+			string[] values = item.Split(new[] { split }, 2);
 
 			if (values == null)
 				return false;
@@ -1516,8 +1520,8 @@ namespace Cleaner.Handler.Systems
 
 				try
 				{
-					// The value is rebuilt from the first two fields only, under the 32-bit Run
-					// key first.
+					// The value is rebuilt from the name and the rest of the entry, under the
+					// 32-bit Run key first.
 					key.SetValue(values[0], values[1], RegistryValueKind.Unknown);
 					restored = true;
 				}
@@ -1531,6 +1535,7 @@ namespace Cleaner.Handler.Systems
 					if (!restored)
 					{
 						// Wow6432Node is tried when the write under the first key fails.
+						key.Close();
 						key = Registry.LocalMachine;
 						key = key.OpenSubKey(RegNames.OSSixFour + "\\Run", true);
 						key.SetValue(values[0], values[1], RegistryValueKind.Unknown);
@@ -1574,8 +1579,8 @@ namespace Cleaner.Handler.Systems
 				if (parentKey == null)
 					return 0;
 
-				// Each item is written back to the root key of its location. The subkey recorded
-				// in FullPath is not used.
+				// Each item is written back to the key it was read from, which FullPath names
+				// under HKEY_CURRENT_USER; a subkey deleted by the clean is made again.
 				foreach(RegistryItem item in key.RegistryItemList)
 				{
 					// The key opened for the previous item is closed before the next one is
@@ -1583,7 +1588,7 @@ namespace Cleaner.Handler.Systems
 					if (parentKey != null)
 						parentKey.Close();
 
-					parentKey = Registry.CurrentUser.OpenSubKey(RegNames.GetFormat(item.RootLocation), true);
+					parentKey = Registry.CurrentUser.CreateSubKey(item.FullPath.Substring(Registry.CurrentUser.Name.Length + 1));
 
 					if (parentKey != null)
 					{

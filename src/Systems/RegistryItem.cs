@@ -48,9 +48,12 @@ namespace Cleaner.Handler.Systems
         /// </summary>
         internal string FullPath
         {
+            get
+            {
+                return _fullPath;
+            }
             set
             {
-                // Write-only here; ShortPathName is the only way the path is read back.
                 _fullPath = value;
             }
         }

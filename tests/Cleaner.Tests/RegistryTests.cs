@@ -175,10 +175,13 @@ namespace Cleaner.Tests
         public void StartupItemsAreRemovedAfterABackupOnlyByAnAdministrator()
         {
             string name = "CleanerTest" + Guid.NewGuid().ToString("N");
+            string kept = "CleanerTest" + Guid.NewGuid().ToString("N");
             using (RegistryKey run = Registry.LocalMachine.CreateSubKey(Run))
             {
                 run.SetValue(name, "/bin/true");
+                run.SetValue(kept, "/bin/true");
             }
+            Settings.Default.ConfirmDeletes = true;
             bool administrator = new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole("Administrators");
             Ui.Run(() =>
             {
@@ -192,6 +195,11 @@ namespace Cleaner.Tests
                         Assert.False(startup.CheckBoxes);
                         return;
                     }
+                    // A row checked and then kept with No is not removed with a later one.
+                    Ui.Answer = DialogResult.No;
+                    startup.Items.Cast<ListViewItem>().Single(item => item.Text == kept).Checked = true;
+                    Ui.Press(page, "linkUpdateStartupItems");
+                    Ui.Answer = DialogResult.Yes;
                     startup.Items.Cast<ListViewItem>().Single(item => item.Text == name).Checked = true;
                     Ui.Press(page, "linkUpdateStartupItems");
                     Assert.DoesNotContain(startup.Items.Cast<ListViewItem>(), item => item.Text == name);
@@ -208,6 +216,7 @@ namespace Cleaner.Tests
             using (RegistryKey run = Registry.LocalMachine.OpenSubKey(Run))
             {
                 Assert.Equal(!administrator, run.GetValueNames().Contains(name));
+                Assert.Contains(kept, run.GetValueNames());
             }
         }
 
@@ -231,20 +240,23 @@ namespace Cleaner.Tests
         }
 
         [Fact]
-        public void DeleteRegistryItemEmptiesTheLocationAndRestoreWritesItsRootValuesBack()
+        public void DeleteRegistryItemEmptiesTheLocationAndRestoreWritesEachValueBackToItsKey()
         {
             Seed(Explorer + "StreamMRU", "MRUList", "ab");
             Seed(Explorer + @"StreamMRU\Sub", "0", "zero");
+            Seed(Explorer + @"StreamMRU\Sub2", "1", "one");
             RegistryKeyValuePair pair = CleaningOptimization.PreviewRegistry(ExpLocations.StreamMRU);
 
-            // Both values go on the first item's pass; the second pass finds Sub empty and
-            // deletes the key itself, counting it too.
-            Assert.Equal(3, CleaningOptimization.DeleteRegistryItem(pair));
+            // The three values go on the first item's pass; the second pass finds Sub and Sub2
+            // empty and deletes each key itself, counting one for each.
+            Assert.Equal(5, CleaningOptimization.DeleteRegistryItem(pair));
             Assert.Empty(Values(Explorer + "StreamMRU"));
             Assert.Null(Registry.CurrentUser.OpenSubKey(Explorer + @"StreamMRU\Sub"));
 
-            Assert.Equal(2, CleaningOptimization.RestoreRegistryItem(pair));
-            Assert.Equal(new[] { "0", "MRUList" }, Values(Explorer + "StreamMRU").OrderBy(n => n));
+            Assert.Equal(3, CleaningOptimization.RestoreRegistryItem(pair));
+            Assert.Equal(new[] { "MRUList" }, Values(Explorer + "StreamMRU"));
+            Assert.Equal(new[] { "0" }, Values(Explorer + @"StreamMRU\Sub"));
+            Assert.Equal(new[] { "1" }, Values(Explorer + @"StreamMRU\Sub2"));
         }
 
         [Fact]
