@@ -1056,16 +1056,9 @@ namespace Cleaner.Handler.Forms
         /// <summary>
         /// Save removed reports to user selected txt file
         /// </summary>
-        private void SaveCleaned_LinkClick(Object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            // Saving is refused while a preview or clean is running.
-            if (!_isBusy)
-            {
-                SaveCleanedList();
-            }
-        }
         private void SaveFile_Click(Object sender, EventArgs e)
         {
+            // Saving is refused while a preview or clean is running.
             if (!_isBusy)
             {
                 SaveCleanedList();
