@@ -158,7 +158,7 @@ namespace Cleaner.Handler
             // This is used in the case of a console run command
             if (args != null)
             {
-                bool ally = false;
+                bool showUi = false;
                 bool cleanWith = false;
                 string cleanWhere = string.Empty;
                 bool clipClear = false;
@@ -166,7 +166,7 @@ namespace Cleaner.Handler
                 bool showHelp = false;
                 if (args.Length > 0)
                 {
-                    for (int i = 0; i < args.Length; i = checked(i + 1))
+                    for (int i = 0; i < args.Length; i++)
                     {
                         if (args[i].Equals("/mgr", StringComparison.CurrentCultureIgnoreCase))
                         {
@@ -175,13 +175,10 @@ namespace Cleaner.Handler
                         else if (args[i].Equals("/clean", StringComparison.CurrentCultureIgnoreCase))
                         {
                             cleanWith = true;
-                            // checked arithmetic makes an overflow of the index throw instead of
-                            // wrapping. The value is only read when it is still inside the array.
-                            int nextParm = checked(i + 1);
-
-                            if (args.Length > nextParm)
+                            // The location is the next token, read only when there is one.
+                            if (args.Length > i + 1)
                             {
-                                cleanWhere = args[nextParm];
+                                cleanWhere = args[i + 1];
                             }
                             // With exactly two arguments ("/clean <location>") the loop stops
                             // here. Otherwise it continues, and the location token is also checked
@@ -199,7 +196,7 @@ namespace Cleaner.Handler
                         }
                         else if (args[i].Equals("/ui", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            ally = true;
+                            showUi = true;
                         }
                         else if (args[i].Equals("/?", StringComparison.CurrentCultureIgnoreCase))
                         {
@@ -212,7 +209,7 @@ namespace Cleaner.Handler
                     if (showHelp)
                     {
                         MessageBox.Show(Resources.CommandLineHelpMessage, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
-                        if (!ally)
+                        if (!showUi)
                         {
                             // Disposes the form and ToolTip before Environment.Exit, because Exit
                             // does not run the normal Windows Forms shutdown.
@@ -226,7 +223,7 @@ namespace Cleaner.Handler
                         CleaningOptimization.CleanManagerStart();
                         Console.WriteLine(Resources.CleanManagerStarted);
                         ShowCompleteCommand(Resources.CleanManagerStarted);
-                        if (!ally)
+                        if (!showUi)
                         {
                             Clear();
                             Environment.Exit(0);
@@ -238,7 +235,7 @@ namespace Cleaner.Handler
                         CleaningOptimization.ClearClipboard(false);
                         Console.WriteLine(Resources.ClipCleared);
                         ShowCompleteCommand(Resources.ClipCleared);
-                        if (!ally)
+                        if (!showUi)
                         {
                             Clear();
                             Environment.Exit(0);
@@ -296,7 +293,7 @@ namespace Cleaner.Handler
                             if (string.IsNullOrEmpty(fileDetail.FullPath))
                             {
                                 Console.WriteLine(Resources.ConsoleCacheError);
-                                if (!ally)
+                                if (!showUi)
                                 {
                                     Clear();
                                     Environment.Exit(0);
@@ -322,7 +319,7 @@ namespace Cleaner.Handler
                         NativeMethods.SHUpdateRecycleBinIcon();
                         ShowCompleteCommand(cleanWhere);
                     }
-                    else if (!ally)
+                    else if (!showUi)
                     {
                         // No actionable switch was recognised and no window was requested, so the
                         // usage text is shown before exiting.
@@ -334,7 +331,7 @@ namespace Cleaner.Handler
                         return;
                     }
                 }
-                if (!ally)
+                if (!showUi)
                 {
                     Clear();
                     Environment.Exit(0);
