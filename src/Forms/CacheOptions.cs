@@ -419,9 +419,9 @@ namespace Cleaner.Handler.Forms
                     {
                         String results = string.Empty;
 
-                        sbResult.Append("Results: ").Append(memSize.ToString("N", StaticString.CultureUse));
-                        sbResult.Append(' ').Append(memString).Append(' ');
-                        sbResult.Append("- Total items removed: ").Append(_previewList.Count);
+                        sbResult.Append(StaticString.Result).Append(memSize.ToString(StaticString.N, StaticString.CultureUse));
+                        sbResult.Append(StaticString.SpaceChar).Append(memString).Append(StaticString.SpaceChar);
+                        sbResult.Append(StaticString.TotalTrail).Append(_previewList.Count);
 
                         results = sbResult.ToString();
 
@@ -463,8 +463,8 @@ namespace Cleaner.Handler.Forms
                         if (root != null)
                         {
                             TreeNode current = root.Nodes.Add(Properties.Resources.MemoryFree       +
-                                                              sessionSize.ToString("N", StaticString.CultureUse) +
-                                                              " " + memText);
+                                                              sessionSize.ToString(StaticString.N, StaticString.CultureUse) +
+                                                              StaticString.SpaceString + memText);
                             if (current != null)
                             {
                                 current.ForeColor = Color.Green;
@@ -478,8 +478,8 @@ namespace Cleaner.Handler.Forms
                         else
                         {
                             TreeNode node = treeViewMain.Nodes.Add(Properties.Resources.MemoryFree       +
-                                                                   sessionSize.ToString("N", StaticString.CultureUse) +
-                                                                   " " + memText);
+                                                                   sessionSize.ToString(StaticString.N, StaticString.CultureUse) +
+                                                                   StaticString.SpaceString + memText);
                             if (node != null)
                             {
                                 node.ForeColor = Color.Green;
@@ -571,9 +571,9 @@ namespace Cleaner.Handler.Forms
                                 }
 
                                 TreeNode each = eachNode.Nodes.Add(count                                              +
-                                                                   Properties.Resources.MemoryFree.Insert(0, " ")     +
-                                                                   size.ToString("N", StaticString.CultureUse) +
-                                                                   " " + unit);
+                                                                   Properties.Resources.MemoryFree.Insert(0, StaticString.SpaceString)     +
+                                                                   size.ToString(StaticString.N, StaticString.CultureUse) +
+                                                                   StaticString.SpaceString + unit);
                                 if (each != null)
                                 {
                                     each.ForeColor = Color.Blue;
@@ -1269,11 +1269,11 @@ namespace Cleaner.Handler.Forms
 
             using (FileDialog fileDialog = new SaveFileDialog())
             {
-                fileDialog.Title                = @"Select A Save To File Name";
+                fileDialog.Title                = StaticString.FileDialogTitle;
                 fileDialog.RestoreDirectory     = false;
                 fileDialog.InitialDirectory     = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                fileDialog.FileName             = @"Deleted Items";
-                fileDialog.Filter               = "Text File (*.txt)|*.txt;";
+                fileDialog.FileName             = StaticString.DeletedFileName;
+                fileDialog.Filter               = StaticString.TextFileFilter;
 
                 if (fileDialog.ShowDialog() == DialogResult.OK)
                 {
@@ -1282,8 +1282,8 @@ namespace Cleaner.Handler.Forms
                     // The file holds a header of product name, current time in "G" format and a
                     // rule line, then one line per removed entry.
                     sb.Append(Application.ProductName);
-                    sb.Append(" - ").Append(DateTime.Now.ToString("G", StaticString.CultureUse));
-                    sb.Append(Environment.NewLine).Append("===============================================");
+                    sb.Append(" - ").Append(DateTime.Now.ToString(StaticString.G, StaticString.CultureUse));
+                    sb.Append(Environment.NewLine).Append(StaticString.Rule);
                     sb.Append(Environment.NewLine);
 
                     foreach (object item in listRemoved.Items)

@@ -557,12 +557,12 @@ namespace Cleaner.Handler.Forms
                     sb.Length = 0;
                     driveItem = new ListViewItem(new String[] {
                                                                 drive.Letter, 
-                                                                drive.ActualDriveSize.ToString("N", _numberFormat), 
-                                                                drive.AvailableFreeSpace.ToString("N", _numberFormat) 
+                                                                drive.ActualDriveSize.ToString(StaticString.N, _numberFormat), 
+                                                                drive.AvailableFreeSpace.ToString(StaticString.N, _numberFormat) 
                                                               });
                     sb.Append(drive.Letter).Append(Environment.NewLine);
-                    sb.Append(" Free Space: ").Append(drive.AvailableFreeSpace.ToString("N", _numberFormat)).Append(format).Append(Environment.NewLine);
-                    sb.Append(" Size: ").Append(drive.ActualDriveSize.ToString("N", _numberFormat)).Append(format);
+                    sb.Append(" Free Space: ").Append(drive.AvailableFreeSpace.ToString(StaticString.N, _numberFormat)).Append(format).Append(Environment.NewLine);
+                    sb.Append(" Size: ").Append(drive.ActualDriveSize.ToString(StaticString.N, _numberFormat)).Append(format);
                     // Text replaces the first subitem (the letter) with a three-line label. For
                     // 1024 free and 2048 total this gives the letter, " Free Space: 1,024.00 MB"
                     // and " Size: 2,048.00 MB".

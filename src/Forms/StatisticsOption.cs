@@ -45,7 +45,7 @@ namespace Cleaner.Handler.Forms
             {
                 SaveFileDialog saveToText = new SaveFileDialog();
                 saveToText.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                saveToText.Filter = @"Text File (*.txt)|*.txt;";
+                saveToText.Filter = StaticString.TextFileFilter;
                 saveToText.FileName = "CleanerStatistics.txt";
 
                 if (saveToText.ShowDialog() == DialogResult.OK)
@@ -166,58 +166,55 @@ namespace Cleaner.Handler.Forms
                 // them.
                 this.ClearPreview();
 
-                // Add spaces between strings
-                string chSpace = " ";
-
                 this.listBoxContent.Items.Add(Properties.Resources.CacheResultFormat);
                 var saveItemBuilder = new StringBuilder();
                 // Single-space rows act as blank separators, both on screen and in the saved file.
                 // This one appears only when there is at least one per-run entry.
                 if (mainClean.AllCleanSizeList.Count > 0)
                 {
-                    this.listBoxContent.Items.Add(chSpace);
+                    this.listBoxContent.Items.Add(StaticString.SpaceString);
                 }
                 foreach (uint key in mainClean.AllCleanSizeList.Keys)
                 {
-                    saveItemBuilder.Append(Properties.Resources.PerClean).Append(chSpace);
-                    saveItemBuilder.Append(key).Append(chSpace);
+                    saveItemBuilder.Append(Properties.Resources.PerClean).Append(StaticString.SpaceString);
+                    saveItemBuilder.Append(key).Append(StaticString.SpaceString);
                     // The per-run line drops the label's colon, while the session line below keeps
                     // it.
                     saveItemBuilder.Append(Properties.Resources.MemoryFree.Replace(':', ' '));
                     // Values under 1,000,000 bytes are shown in KB and larger ones in MB, so 2500000
                     // prints as "2.50" followed by the MB text in an en-US culture.
-                    saveItemBuilder.AppendFormat("{0:N}", mainClean.AllCleanSizeList[key] / (mainClean.AllCleanSizeList[key] >= 1000000UL ? 1000000d : 1000d));
+                    saveItemBuilder.AppendFormat(StaticString.NFormatZero, mainClean.AllCleanSizeList[key] / (mainClean.AllCleanSizeList[key] >= 1000000UL ? 1000000d : 1000d));
                     if (mainClean.AllCleanSizeList[key] < 100000UL)
                     {
-                        saveItemBuilder.Append(chSpace).Append(Properties.Resources.KBText);
+                        saveItemBuilder.Append(StaticString.SpaceString).Append(Properties.Resources.KBText);
                     }
                     else if (mainClean.AllCleanSizeList[key] >= 1000000UL)
                     {
-                        saveItemBuilder.Append(chSpace).Append(Properties.Resources.MBText);
+                        saveItemBuilder.Append(StaticString.SpaceString).Append(Properties.Resources.MBText);
                     }
                     else
                     {
-                        saveItemBuilder.Append(chSpace).Append(Properties.Resources.KBText);
+                        saveItemBuilder.Append(StaticString.SpaceString).Append(Properties.Resources.KBText);
                     }
 
                     this.listBoxContent.Items.Add(saveItemBuilder.ToString());
                     // Resetting Length lets one builder be reused for every entry.
                     saveItemBuilder.Length = 0;
                 }
-                this.listBoxContent.Items.Add(chSpace);
+                this.listBoxContent.Items.Add(StaticString.SpaceString);
                 saveItemBuilder = null;
                 {
                     // This uses the same one-million cut-off as the per-run lines.
                     string counter = mainClean.CacheSessionSize >= 1000000UL ? Properties.Resources.MBText : Properties.Resources.KBText;
                     this.listBoxContent.Items.Add(Properties.Resources.MemoryFree +
-                        (mainClean.CacheSessionSize / (mainClean.CacheSessionSize >= 1000000UL ? 1000000d : 1000d)).ToString("N", StaticString.CultureUse) + chSpace + counter);
-                    this.listBoxContent.Items.Add(chSpace);
+                        (mainClean.CacheSessionSize / (mainClean.CacheSessionSize >= 1000000UL ? 1000000d : 1000d)).ToString(StaticString.N, StaticString.CultureUse) + StaticString.SpaceString + counter);
+                    this.listBoxContent.Items.Add(StaticString.SpaceString);
                     this.listBoxContent.Items.Add(Properties.Resources.RegResultFormat);
-                    this.listBoxContent.Items.Add(chSpace);
-                    this.listBoxContent.Items.Add(Properties.Resources.RegTotalItemsRemoved + chSpace + mainClean.RegistryTotalSessionItems);
-                    this.listBoxContent.Items.Add(chSpace);
+                    this.listBoxContent.Items.Add(StaticString.SpaceString);
+                    this.listBoxContent.Items.Add(Properties.Resources.RegTotalItemsRemoved + StaticString.SpaceString + mainClean.RegistryTotalSessionItems);
+                    this.listBoxContent.Items.Add(StaticString.SpaceString);
                     this.listBoxContent.Items.Add(Properties.Resources.CountsResultFormat);
-                    this.listBoxContent.Items.Add(chSpace);
+                    this.listBoxContent.Items.Add(StaticString.SpaceString);
                     this.listBoxContent.Items.Add(Properties.Resources.StatCacheCleanCount + mainClean.CacheCleanCount);
                     this.listBoxContent.Items.Add(Properties.Resources.StatRegCleanCount + mainClean.RegistryDeleteCount);
                 }
