@@ -26,7 +26,7 @@ namespace Cleaner.Handler.Forms
         private static  uint   _countDelete;
         private static  ulong  _totalMemorySizeCleaned;
 
-        private readonly List<FileDetail> _dictionaryCustom;
+        private readonly List<FileDetail> _locations;
         private readonly List<FileDetail> _previewList;
         private readonly List<object>     _uncheckItemsList;
 
@@ -58,9 +58,9 @@ namespace Cleaner.Handler.Forms
 				_previewList = new List<FileDetail>();
 			}
 
-			if (_dictionaryCustom == null)
+			if (_locations == null)
 			{
-				_dictionaryCustom = Systems.CustomLocation.GetLocations();
+				_locations = Systems.CustomLocation.GetLocations();
 			}
 
 			if (_box == null)
@@ -135,7 +135,7 @@ namespace Cleaner.Handler.Forms
 
         private void ReloadOptionBox()
         {
-            if (_dictionaryCustom == null)
+            if (_locations == null)
             {
                 return;
             }
@@ -143,7 +143,7 @@ namespace Cleaner.Handler.Forms
             // Clear and reset the items
             checkListBoxChoices.Items.Clear();
 
-            foreach (FileDetail item in _dictionaryCustom)
+            foreach (FileDetail item in _locations)
             {
                 // Several FileDetail entries may share one NameShort, but the list shows each name
                 // once. DeleteCache and PreviewCache later use FindAll on the name to reach every
@@ -280,7 +280,7 @@ namespace Cleaner.Handler.Forms
                             continue;
                         }
 
-                        List<FileDetail> findItems = _dictionaryCustom.FindAll(
+                        List<FileDetail> findItems = _locations.FindAll(
 
                                             delegate(FileDetail del)
                                             {
@@ -536,34 +536,34 @@ namespace Cleaner.Handler.Forms
             {
                 if (ParentForm != null && ParentForm.GetType() == typeof(MainFormElement))
                 {
-                    Dictionary<uint, ulong> dateList = ((MainFormElement)ParentForm).AllCleanSizeList;
+                    Dictionary<uint, ulong> cleanSizeList = ((MainFormElement)ParentForm).AllCleanSizeList;
 
-                    if (dateList == null)
+                    if (cleanSizeList == null)
                     {
                         return;
                     }
 
-                    if (!dateList.ContainsKey(_countDelete))
+                    if (!cleanSizeList.ContainsKey(_countDelete))
                     {
                         // An existing key is left as it is, so a run never overwrites an earlier
                         // figure.
-                        dateList.Add(_countDelete, checked((ulong)result));
+                        cleanSizeList.Add(_countDelete, checked((ulong)result));
                     }
 
                     TreeNode eachNode = treeViewMain.Nodes.Insert(index: 1, text: Properties.Resources.PerClean);
                     if (eachNode != null)
                     {
-                        foreach (uint count in dateList.Keys)
+                        foreach (uint count in cleanSizeList.Keys)
                         {
                             try
                             {
                                 String unit = Properties.Resources.MB;
-                                double size = dateList[count] / 1000d;
+                                double size = cleanSizeList[count] / 1000d;
 
-                                if (dateList[count] > 999999)
+                                if (cleanSizeList[count] > 999999)
                                 {
                                     unit = Properties.Resources.MBText;
-                                    size = dateList[count] / 1000000d;
+                                    size = cleanSizeList[count] / 1000000d;
                                 }
                                 else
                                 {
@@ -683,7 +683,7 @@ namespace Cleaner.Handler.Forms
                         break;
                     }
 
-                    List<FileDetail> findItems = _dictionaryCustom.FindAll(
+                    List<FileDetail> findItems = _locations.FindAll(
 
                                             delegate(FileDetail del)
                                             {

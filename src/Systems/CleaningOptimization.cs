@@ -163,7 +163,7 @@ namespace Cleaner.Handler.Systems
 					if ((info.DriveType == DriveType.Fixed) && (info.IsReady) &&
 						(info.DriveType != DriveType.CDRom))
 					{
-						long used = 0;
+						long free = 0;
 						long total = 0;
 
 						try
@@ -171,15 +171,13 @@ namespace Cleaner.Handler.Systems
 							// Sizes are converted with decimal megabytes (divide by 1,000,000).
 							// For example, 500,107,862,016 bytes becomes 500,107.
 							total = info.TotalSize / 1000000; // MGBs...
-							// The second DiskState argument receives the free space, not the space
-							// in use.
-							used = info.AvailableFreeSpace / 1000000;
-							state = new DiskState(used, total, name);
+							free = info.AvailableFreeSpace / 1000000;
+							state = new DiskState(free, total, name);
 						}
 						catch(IOException)
 						{
 							total = 0;
-							used = 0;
+							free = 0;
 						}
 						finally
 						{
@@ -1058,48 +1056,48 @@ namespace Cleaner.Handler.Systems
 		[PrincipalPermission(SecurityAction.Demand, Authenticated = true)]
 		internal static RegistryKeyValuePair PreviewRegistry(ExpLocations location)
 		{
-			RegistryKey ParentKey = null;
+			RegistryKey parentKey = null;
 			RegistryKeyValuePair regPair = new RegistryKeyValuePair();
 
 			try
 			{
 				if (location != ExpLocations.None)
 				{
-					ParentKey = Registry.CurrentUser;
-					ParentKey = ParentKey.OpenSubKey(RegNames.GetFormat(location));
+					parentKey = Registry.CurrentUser;
+					parentKey = parentKey.OpenSubKey(RegNames.GetFormat(location));
 				}
 
-				if (ParentKey == null)
+				if (parentKey == null)
 					return regPair;
 
 				RegistryItem regItem = RegistryItem.Empty;
 
 				// check root key first...
-				if (ParentKey.ValueCount > 0)
+				if (parentKey.ValueCount > 0)
 				{
-					string[] names = ParentKey.GetValueNames();
+					string[] names = parentKey.GetValueNames();
 
 					foreach(string name in names)
 					{
 						regItem = default(RegistryItem);
 						regItem.RootLocation = location;
-						regItem.FullPath = ParentKey.Name;
-						regItem.ValueKind = ParentKey.GetValueKind(name);
+						regItem.FullPath = parentKey.Name;
+						regItem.ValueKind = parentKey.GetValueKind(name);
 						regItem.ValueName = name;
-						regItem.Data = ParentKey.GetValue(name);
+						regItem.Data = parentKey.GetValue(name);
 						regPair.RegistryItemList.Add(regItem);
 					}
 				}
 
-				if (ParentKey.SubKeyCount > 0)
+				if (parentKey.SubKeyCount > 0)
 				{
-					foreach(string subKey in ParentKey.GetSubKeyNames())
+					foreach(string subKey in parentKey.GetSubKeyNames())
 					{
 						RegistryKey subKeyClone = null;
 
 						try
 						{
-							subKeyClone = ParentKey.OpenSubKey(subKey, false);
+							subKeyClone = parentKey.OpenSubKey(subKey, false);
 
 							if (subKeyClone.ValueCount > 0)
 							{
@@ -1167,10 +1165,10 @@ namespace Cleaner.Handler.Systems
 			}
 			finally
 			{
-				if (ParentKey != null)
-					ParentKey.Close();
+				if (parentKey != null)
+					parentKey.Close();
 
-				ParentKey = null;
+				parentKey = null;
 			}
 
 			return regPair;
@@ -1196,7 +1194,7 @@ namespace Cleaner.Handler.Systems
 				key = key.OpenSubKey(RegNames.OSThirtyTwo + "\\Run");
 
 				// Entries are built as name + splitChar + data. UpdateRegistryStartup and
-				// ResoreStartupItem split on the same character.
+				// RestoreStartupItem split on the same character.
 				if (key.ValueCount > 0)
 				{
 					values = key.GetValueNames();
@@ -1286,7 +1284,7 @@ namespace Cleaner.Handler.Systems
 			if (pair == null)
 				return cleared;
 
-			RegistryKey RegistryKey = null;
+			RegistryKey registryKey = null;
 
 			if (pair.RegistryItemList.Count > 0)
 				CustomLocation.SerialBackup(pair);
@@ -1299,21 +1297,21 @@ namespace Cleaner.Handler.Systems
 				{
 					// Each item reopens its root location key for writing. The key is closed in
 					// the finally block at the end of every pass.
-					RegistryKey = Registry.CurrentUser;
+					registryKey = Registry.CurrentUser;
 
-					if (RegistryKey == null)
+					if (registryKey == null)
 						break;
 
-					RegistryKey = RegistryKey.OpenSubKey(RegNames.GetFormat(item.RootLocation), true);
+					registryKey = registryKey.OpenSubKey(RegNames.GetFormat(item.RootLocation), true);
 
 					// check root key first...
-					if (RegistryKey.ValueCount > 0)
+					if (registryKey.ValueCount > 0)
 					{
 						// Every value under the root key is deleted, not only the values listed in
 						// the pair.
-						foreach(string name in RegistryKey.GetValueNames())
+						foreach(string name in registryKey.GetValueNames())
 						{
-							RegistryKey.DeleteValue(name, false);
+							registryKey.DeleteValue(name, false);
 							++cleared;
 						}
 
@@ -1322,19 +1320,19 @@ namespace Cleaner.Handler.Systems
 							break;
 					}
 
-					if (RegistryKey.SubKeyCount > 0)
+					if (registryKey.SubKeyCount > 0)
 					{
 						RegistryKey subKeyClone = null;
 
 						try
 						{
-							foreach(string subKey in RegistryKey.GetSubKeyNames())
+							foreach(string subKey in registryKey.GetSubKeyNames())
 							{
 								// The previous subkey is closed before the next one is opened.
 								if (subKeyClone != null)
 									subKeyClone.Close();
 
-								subKeyClone = RegistryKey.OpenSubKey(subKey, true);
+								subKeyClone = registryKey.OpenSubKey(subKey, true);
 
 								if (subKeyClone.ValueCount > 0)
 								{
@@ -1378,9 +1376,9 @@ namespace Cleaner.Handler.Systems
 
 											int start = 0;
 
-											start = RegistryKey.SubKeyCount;
-											RegistryKey.DeleteSubKeyTree(subKey);
-											cleared += start - RegistryKey.SubKeyCount;
+											start = registryKey.SubKeyCount;
+											registryKey.DeleteSubKeyTree(subKey);
+											cleared += start - registryKey.SubKeyCount;
 										}
 									}
 								}
@@ -1399,8 +1397,8 @@ namespace Cleaner.Handler.Systems
 				}
 				finally
 				{
-					if (RegistryKey != null)
-						RegistryKey.Close();
+					if (registryKey != null)
+						registryKey.Close();
 				}
 			}
 
@@ -1493,7 +1491,7 @@ namespace Cleaner.Handler.Systems
 		/// To be used for restoring the start-up items.
 		/// </summary>
 		[RegistryPermission(SecurityAction.Demand)]
-		internal static bool ResoreStartupItem(string item, char split)
+		internal static bool RestoreStartupItem(string item, char split)
 		{
 			if (String.IsNullOrEmpty(item))
 				return false;
@@ -1564,9 +1562,9 @@ namespace Cleaner.Handler.Systems
 		/// Restores registry items.
 		/// </summary>
 		[RegistryPermission(SecurityAction.Demand)]
-		internal static int RestoreRegistryItem(RegistryKeyValuePair key)
+		internal static int RestoreRegistryItem(RegistryKeyValuePair pair)
 		{
-			if (key == null)
+			if (pair == null)
 				return 0;
 
 			RegistryKey parentKey = null;
@@ -1581,7 +1579,7 @@ namespace Cleaner.Handler.Systems
 
 				// Each item is written back to the key it was read from, which FullPath names
 				// under HKEY_CURRENT_USER; a subkey deleted by the clean is made again.
-				foreach(RegistryItem item in key.RegistryItemList)
+				foreach(RegistryItem item in pair.RegistryItemList)
 				{
 					// The key opened for the previous item is closed before the next one is
 					// opened.
@@ -1637,8 +1635,8 @@ namespace Cleaner.Handler.Systems
 		{
 			// The custom location list is loaded once, on first use, and then kept for the life of
 			// the process.
-			if (_dictionaryCustom == null)
-				_dictionaryCustom = CustomLocation.GetLocations();
+			if (_locations == null)
+				_locations = CustomLocation.GetLocations();
 
 			List<FileDetail> fileList = null;
 
@@ -1646,7 +1644,7 @@ namespace Cleaner.Handler.Systems
 			{
 				// Only a location that appears in the custom list is deleted. Anything else
 				// returns null rather than an empty list, so callers must check for null.
-				if (_dictionaryCustom.Contains(selected))
+				if (_locations.Contains(selected))
 					fileList = CleanUpTemp.DeleteFiles(selected);
 
 				return fileList;
@@ -1667,7 +1665,7 @@ namespace Cleaner.Handler.Systems
 		private const char _comma = ',';
 		private const char _space = ' ';
 		private const string _star = "*.*";
-		private static List<FileDetail> _dictionaryCustom;
+		private static List<FileDetail> _locations;
 
 		internal static char Comma {get{return _comma;}}
 		internal static char Space {get{return _space;}}

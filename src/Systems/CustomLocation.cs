@@ -190,7 +190,7 @@ namespace Cleaner.Handler.Systems
             // created.
             if (graph == null)
                 return false;
-            bool campl = false;
+            bool completed = false;
             Stream stream = null;
             try
             {
@@ -208,17 +208,17 @@ namespace Cleaner.Handler.Systems
                 // Serializing into an existing entry opened for read-write overwrites from the
                 // start without truncating, so a shorter graph can leave old trailing bytes.
                 bn.Serialize(stream, graph);
-                campl = true;
+                completed = true;
             }
-            catch (SerializationException) { campl = false; }
-            catch (SecurityException) { campl = false; }
-            catch (FileNotFoundException) { campl = false; }
+            catch (SerializationException) { completed = false; }
+            catch (SecurityException) { completed = false; }
+            catch (FileNotFoundException) { completed = false; }
             finally
             {
                 if (stream != null)
                     stream.Close();
             }
-            return campl;
+            return completed;
         }
 
         /// <summary>
@@ -263,7 +263,7 @@ namespace Cleaner.Handler.Systems
         {
             if (String.IsNullOrEmpty(item))
                 return false;
-            bool campl = false;
+            bool completed = false;
             Stream stream = null;
             BinaryFormatter deSerialize = null;
             List<String> backupItem = new List<string>();
@@ -283,39 +283,39 @@ namespace Cleaner.Handler.Systems
                         backupItem.AddRange((List<String>)storeData);
                     else
                         backupItem.Clear();
-                    campl = true;
+                    completed = true;
                 }
                 catch (SerializationException)
                 {
                     // Each read failure leaves an empty list, so an unreadable StartItems entry is
                     // replaced by a list holding only the new item.
                     backupItem.Clear();
-                    campl = false;
+                    completed = false;
                 }
                 catch (FormatException)
                 {
                     backupItem.Clear();
-                    campl = false;
+                    completed = false;
                 }
                 catch (InvalidCastException)
                 {
                     backupItem.Clear();
-                    campl = false;
+                    completed = false;
                 }
                 catch (NullReferenceException)
                 {
                     backupItem.Clear();
-                    campl = false;
+                    completed = false;
                 }
                 catch (ArgumentNullException)
                 {
                     backupItem.Clear();
-                    campl = false;
+                    completed = false;
                 }
                 catch (SecurityException)
                 {
                     backupItem.Clear();
-                    campl = false;
+                    completed = false;
                 }
                 finally
                 {
@@ -332,19 +332,19 @@ namespace Cleaner.Handler.Systems
                     deSerialize.Serialize(stream, backupItem);
                     // This sets success even when the read above failed, because the rewrite in
                     // this finally block is what counts.
-                    campl = true;
+                    completed = true;
                 }
             }
-            catch (SerializationException) { campl = false; }
-            catch (SecurityException) { campl = false; }
-            catch (FileNotFoundException) { campl = false; }
+            catch (SerializationException) { completed = false; }
+            catch (SecurityException) { completed = false; }
+            catch (FileNotFoundException) { completed = false; }
             finally
             {
                 if (stream != null)
                     stream.Close();
             }
             deSerialize = null;
-            return campl;
+            return completed;
         }
 
         /// <summary>
@@ -355,7 +355,7 @@ namespace Cleaner.Handler.Systems
         {
             if (String.IsNullOrEmpty(item))
                 return false;
-            bool campl = false;
+            bool completed = false;
             Stream stream = null;            
             BinaryFormatter deSerialize = null;
             List<String> backupItem = new List<string>();
@@ -363,8 +363,8 @@ namespace Cleaner.Handler.Systems
             {
                 // The saved start item is only removed from the backup list after the restore into
                 // the startup settings succeeds; on failure the list is left untouched.
-                campl = CleaningOptimization.ResoreStartupItem(item, split);
-                if (campl)                    
+                completed = CleaningOptimization.RestoreStartupItem(item, split);
+                if (completed)                    
                 {
                     stream = GetDataLocation("StartItems", true);
                     if (stream == null)
@@ -399,21 +399,21 @@ namespace Cleaner.Handler.Systems
                         if (stream != null)
                         {
                             deSerialize.Serialize(stream, backupItem);
-                            campl = true;
+                            completed = true;
                         }
                     }
                 }
             }
-            catch (SerializationException) { campl = false; }
-            catch (SecurityException) { campl = false; }
-            catch (FileNotFoundException) { campl = false; }
+            catch (SerializationException) { completed = false; }
+            catch (SecurityException) { completed = false; }
+            catch (FileNotFoundException) { completed = false; }
             finally
             {
                 if (stream != null)
                     stream.Close();
             }
             deSerialize = null;
-            return campl;
+            return completed;
         }
 
         /// <summary>
@@ -425,7 +425,7 @@ namespace Cleaner.Handler.Systems
             // None has no stored backup and is rejected without touching storage.
             if (item == ExpLocations.None)
                 return false;
-            bool campl = false;
+            bool completed = false;
             Stream stream = null;
             BinaryFormatter deSerialize = null;
             RegistryKeyValuePair startUpItem = null;
@@ -441,8 +441,8 @@ namespace Cleaner.Handler.Systems
                     {
                         startUpItem = (RegistryKeyValuePair)storeData;
                         // Success means at least one registry item was restored.
-                        campl = CleaningOptimization.RestoreRegistryItem(startUpItem) > 0;
-                        if (campl && stream != null)
+                        completed = CleaningOptimization.RestoreRegistryItem(startUpItem) > 0;
+                        if (completed && stream != null)
                         {
                             // The stream is closed before the entry is deleted, since the store
                             // cannot delete a file that is still open.
@@ -452,13 +452,13 @@ namespace Cleaner.Handler.Systems
                         }
                     }
                     else
-                        campl = false;
+                        completed = false;
                 else
-                    campl = false;
+                    completed = false;
             }
             catch
             {
-                campl = false;
+                completed = false;
                 // Any failure, including a failed delete, is rethrown as a Security
                 // CleanException, so callers never see false for an exception.
                 throw new CleanException(ExceptionType.Security);
@@ -468,7 +468,7 @@ namespace Cleaner.Handler.Systems
                 if (stream != null)
                     stream.Dispose();
             }
-            return campl;
+            return completed;
         }
 
         /// <summary>
@@ -651,29 +651,29 @@ namespace Cleaner.Handler.Systems
                 fileDetail.Clear();
                 // cache in safari mode
                 fileDetail = new FileDetail();
-                string fileLocation2 = Environment.GetFolderPath(
+                string safariLocation = Environment.GetFolderPath(
                     System.Environment.SpecialFolder.LocalApplicationData) + 
                     _appleCookies.Replace("Cookies", "WebPage Previews");
-                if (System.IO.Directory.Exists(fileLocation2))
+                if (System.IO.Directory.Exists(safariLocation))
                 {
                     fileDetail.FileSize = MinSize;
-                    fileDetail.FullPath = fileLocation2;
+                    fileDetail.FullPath = safariLocation;
                     fileDetail.NameShort = Handler.Properties.Resources.SafariBrowse;
                     if (!_details.Contains(fileDetail))
                         _details.Add(fileDetail);
                 }
-                fileLocation2 = null;
+                safariLocation = null;
 
                 fileDetail.Clear();
                 // history in safari mode
                 fileDetail = new FileDetail();
-                fileLocation2 = Environment.GetFolderPath(
+                safariLocation = Environment.GetFolderPath(
                     System.Environment.SpecialFolder.LocalApplicationData) + 
                     _appleCookies.Replace("Cookies", "History");
-                if (System.IO.Directory.Exists(fileLocation2))
+                if (System.IO.Directory.Exists(safariLocation))
                 {
                     fileDetail.FileSize = MinSize;
-                    fileDetail.FullPath = fileLocation2;
+                    fileDetail.FullPath = safariLocation;
                     fileDetail.NameShort = Handler.Properties.Resources.SafariBrowse;
                     if (!_details.Contains(fileDetail))
                         _details.Add(fileDetail);
@@ -681,20 +681,20 @@ namespace Cleaner.Handler.Systems
                 fileDetail.Clear();                
                 //cookies in safari mode
                 fileDetail = new FileDetail();
-                fileLocation2 = null;
-                fileLocation2 = Environment.GetFolderPath(
+                safariLocation = null;
+                safariLocation = Environment.GetFolderPath(
                     System.Environment.SpecialFolder.ApplicationData) + 
                     _appleCookies;
-                if (System.IO.Directory.Exists(fileLocation2))
+                if (System.IO.Directory.Exists(safariLocation))
                 {
                     fileDetail = new FileDetail();
                     fileDetail.FileSize = MinSize;
-                    fileDetail.FullPath = fileLocation2;                    
+                    fileDetail.FullPath = safariLocation;                    
                     fileDetail.NameShort = Handler.Properties.Resources.SafariBrowse;
                     if (!_details.Contains(fileDetail))
                         _details.Add(fileDetail);
                 }
-                fileLocation2 = null;
+                safariLocation = null;
 
                 fileDetail.Clear();
                 // office recent
