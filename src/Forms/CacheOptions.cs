@@ -669,7 +669,7 @@ namespace Cleaner.Handler.Forms
                 foreach (object item in options)
                 {
                     rootNodes[nodeIndex] = new TreeNode(item.ToString());
-                    nodeIndex = checked(nodeIndex + 1);
+                    nodeIndex++;
                 }
 
                 // Checked items dictionary files - i.e. Office|Recent Documents|Internet..etc

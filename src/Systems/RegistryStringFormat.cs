@@ -58,10 +58,9 @@ namespace Cleaner.Handler.Systems
 
             // A null argument is rejected here, so the null checks inside the helpers only matter
             // when they are called directly.
-            switch (arg)
+            if (arg == null)
             {
-                case null:
-                    throw new ArgumentException(Resources.NullArgumentMessage, Resources.ArgParameter);
+                throw new ArgumentException(Resources.NullArgumentMessage, Resources.ArgParameter);
             }
 
             // Specifiers are matched exactly and case-insensitively by letter; "T" and "C" only
@@ -73,15 +72,12 @@ namespace Cleaner.Handler.Systems
 
             if (format.CompareTo("T") == 0 || format.CompareTo("t") == 0)
             {
-                var temp = arg.ToString();
-
-                return temp;
+                return arg.ToString();
             }
 
             if (format.CompareTo("C") == 0 || format.CompareTo("c") == 0)
             {
-                var temp = arg.ToString();
-                return temp;
+                return arg.ToString();
             }
 
             if (format.CompareTo("E") == 0 || format.CompareTo("e") == 0)
@@ -121,7 +117,7 @@ namespace Cleaner.Handler.Systems
             }
 
             var map = (RegistryKeyValuePair)arg;
-            var src = new StringBuilder();
+            var builder = new StringBuilder();
             IEnumerator<RegistryItem> enu = map.RegistryItemList.GetEnumerator();
 
             if (enu == null)
@@ -133,22 +129,22 @@ namespace Cleaner.Handler.Systems
             // trailing separator is dropped.
             while (enu.MoveNext())
             {
-                src.Append(enu.Current.ToString()).Append(';');
+                builder.Append(enu.Current.ToString()).Append(';');
             }
-            if (src.Length > 0)
+            if (builder.Length > 0)
             {
-                src = src.Remove(checked(src.Length - 1), 1);
+                builder = builder.Remove(builder.Length - 1, 1);
             }
 
             // An empty item list leaves nothing to join, so the pair's own text is shown instead
             // of an empty string.
-            if (src.Length <= 0)
+            if (builder.Length <= 0)
             {
                 return arg.ToString();
             }
 
             {
-                var final = src.ToString();
+                var final = builder.ToString();
                 // These trims also strip ';' or ',' produced by the items' own text, so "a;b;"
                 // from an item is shown as "a;b".
                 final = final.TrimEnd(';');
@@ -201,11 +197,10 @@ namespace Cleaner.Handler.Systems
 
             var task = (OptionStatus)arg;
 
-            var temp = string.Empty;
             // All and None are combined or empty choices and are shown as blank.
             if (task == OptionStatus.All || task == OptionStatus.None)
             {
-                return temp;
+                return string.Empty;
             }
 
             if (task == OptionStatus.CleanManager)
@@ -213,20 +208,15 @@ namespace Cleaner.Handler.Systems
                 // The fixed index splits the enum name into words: "CleanManager" becomes "Clean
                 // Manager" and "SystemRestore" becomes "System Restore"; renaming these members
                 // needs the index changed.
-                temp = task.ToString().Insert(5, " ");
-
-                return temp;
+                return task.ToString().Insert(5, " ");
             }
 
             if (task == OptionStatus.SystemRestore)
             {
-                temp = task.ToString().Insert(6, " ");
-                return temp;
+                return task.ToString().Insert(6, " ");
             }
 
-            temp = task.ToString();
-
-            return temp;
+            return task.ToString();
         }
         private static string GetE(object arg)
         {
@@ -292,26 +282,25 @@ namespace Cleaner.Handler.Systems
 
             var value = 0;
 
-            var temp = o.ToString();
-            switch (temp)
+            switch (o.ToString())
             {
                 case "Common File Paths":
-                    value = 1;
+                    value = (int)ExpLocations.ComDlg;
                     break;
                 case "Typed Locations":
-                    value = 2;
+                    value = (int)ExpLocations.TypedPaths;
                     break;
                 case "Recent Documents":
-                    value = 3;
+                    value = (int)ExpLocations.RecentDocs;
                     break;
                 case "Started Items":
-                    value = 4;
+                    value = (int)ExpLocations.RunMRU;
                     break;
                 case "Streamed Items":
-                    value = 5;
+                    value = (int)ExpLocations.StreamMRU;
                     break;
                 case "Internet Address'":
-                    value = 6;
+                    value = (int)ExpLocations.TypedUrls;
                     break;
             }
 
