@@ -82,7 +82,7 @@ namespace Cleaner.Handler.Forms
             linkStartButton.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             linkStartButton.VisitedLinkColor = System.Drawing.Color.Beige;
             linkStartButton.MouseLeave += new EventHandler(Link_OnLeave);
-            linkStartButton.Click += new EventHandler(LinkDefrag_Clicked);
+            linkStartButton.Click += new EventHandler(QuickLink_Clicked);
             linkStartButton.MouseEnter += new EventHandler(Link_OnEnter);
             // 
             // listBoxContent
@@ -203,7 +203,7 @@ namespace Cleaner.Handler.Forms
             linkDefrag.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             linkDefrag.VisitedLinkColor = System.Drawing.Color.Beige;
             linkDefrag.MouseLeave += new EventHandler(Link_OnLeave);
-            linkDefrag.Click += new EventHandler(LinkDefrag_Clicked);
+            linkDefrag.Click += new EventHandler(QuickLink_Clicked);
             linkDefrag.MouseEnter += new EventHandler(Link_OnEnter);
             // 
             // linkRestore
@@ -222,7 +222,7 @@ namespace Cleaner.Handler.Forms
             linkRestore.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             linkRestore.VisitedLinkColor = System.Drawing.Color.Beige;
             linkRestore.MouseLeave += new EventHandler(Link_OnLeave);
-            linkRestore.Click += new EventHandler(LinkDefrag_Clicked);
+            linkRestore.Click += new EventHandler(QuickLink_Clicked);
             linkRestore.MouseEnter += new EventHandler(Link_OnEnter);
             // 
             // splitterLeft
@@ -590,7 +590,7 @@ namespace Cleaner.Handler.Forms
             }
         }
 
-        #region "LaodControl"
+        #region "LoadControl"
 
         protected override void OnLoad(EventArgs e)
         {
@@ -606,7 +606,7 @@ namespace Cleaner.Handler.Forms
         /// Shared Click handler. It picks the LinkClicked handler by the sender's Name and passes
         /// this control as sender. Names with no branch here, such as linkConfig, do nothing.
         /// </summary>
-        private void LinkDefrag_Clicked(object sender, EventArgs e)
+        private void QuickLink_Clicked(object sender, EventArgs e)
         {
             if (sender == null)
                 return;

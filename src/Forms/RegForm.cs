@@ -660,7 +660,7 @@ namespace Cleaner.Handler.Forms
 
             if (this.imageListMain == null) return;
 
-            bool ex = false;
+            bool nodeToCollapse = false;
 
             // Only top-level nodes are tested. One expanded node makes the click collapse
             // everything; otherwise everything expands.
@@ -675,11 +675,11 @@ namespace Cleaner.Handler.Forms
                     //Check node exists...
                     if (this.treeViewMain.Nodes[i] != null)
                     {   //Get expanded value state if a node is expanded...
-                        ex = this.treeViewMain.Nodes[i].IsExpanded;
+                        nodeToCollapse = this.treeViewMain.Nodes[i].IsExpanded;
                     }
 
                     //Exit out of running...
-                    if (ex) break;
+                    if (nodeToCollapse) break;
                 }
             }
             catch (IndexOutOfRangeException)
@@ -689,7 +689,7 @@ namespace Cleaner.Handler.Forms
             }
             finally
             {   //Toggle state switch profile here...
-                if (ex)
+                if (nodeToCollapse)
                 {   //Expand or collapse TreeView...
                     this.treeViewMain.CollapseAll();
 
@@ -781,13 +781,13 @@ namespace Cleaner.Handler.Forms
                     //User sets delete to go ahead...
                     if (confirm == DialogResult.Yes)
                     {   //User confirmed, perform the deletion asked for.
-                        int del = 0;
+                        int removed = 0;
 
                         // Each entry is description, Comma, then program, as built in
                         // StartupList_ItemChecked. The same Comma separator is passed here.
-                        foreach (string str in this._checkedStartupList)
+                        foreach (string entry in this._checkedStartupList)
                         {   //Test each item selected and try to delete from startup.
-                            del += CleaningOptimization.UpdateRegistryStartup(str, CleaningOptimization.Comma);
+                            removed += CleaningOptimization.UpdateRegistryStartup(entry, CleaningOptimization.Comma);
                         }
                     }
                 }
@@ -1100,16 +1100,16 @@ namespace Cleaner.Handler.Forms
                 // values run 0, 1, 2 and so on.
                 for (int i = 1; i < all.Length; i++)
                 {   //Format key value as readable text...
-                    string sk = string.Format(_format, "{0:E}", (ExpLocations)i);
+                    string locationText = string.Format(_format, "{0:E}", (ExpLocations)i);
 
-                    if (!string.IsNullOrEmpty(sk))
+                    if (!string.IsNullOrEmpty(locationText))
                     {   //Get registry locations as a list to check in control...
-                        if (!this.checkListBoxChoices.Items.Contains(sk))
+                        if (!this.checkListBoxChoices.Items.Contains(locationText))
                         {   //Insert location key value into locations field...
                             // Inserting at 0 lists options in reverse enum order: values 1, 2, 3
                             // show as 3, 2, 1. The Contains test stops duplicates, since both the
                             // constructor and OnLoad call this method.
-                            this.checkListBoxChoices.Items.Insert(0, sk);
+                            this.checkListBoxChoices.Items.Insert(0, locationText);
                         }
                     }
                 }
@@ -1180,20 +1180,20 @@ namespace Cleaner.Handler.Forms
                 {   //Get pre-view collection, item by item...
                     // Sum of the counts DeleteRegistryItem returns. An entry whose delete throws
                     // adds nothing, and the loop moves on to the next one.
-                    int i = 0;
+                    int cleaned = 0;
 
                     // Works on whatever the last preview left in _previewed, in preview order.
                     // With external set, the preview has just been rebuilt.
                     // A copy is walked, as a preview started during the clean empties the list.
-                    foreach (RegistryKeyValuePair r in this._previewed.ToArray())
+                    foreach (RegistryKeyValuePair pair in this._previewed.ToArray())
                     {   //Allow stop on false request...
                         if (!this._isBusy) break;
 
-                        if (r != null)
+                        if (pair != null)
                         {   //Clean the item found and count the total items found...
                             try
                             {   //Remove registry item from list.
-                                i += CleaningOptimization.DeleteRegistryItem(r);
+                                cleaned += CleaningOptimization.DeleteRegistryItem(pair);
                             }
                             catch { continue; }
                         }
@@ -1206,7 +1206,7 @@ namespace Cleaner.Handler.Forms
                     this.treeViewMain.Nodes.Clear();
 
                     //Show clean locations cleaned state so far...
-                    this.treeViewMain.Nodes.Add(Resources.RegistryCleanedCount + i);
+                    this.treeViewMain.Nodes.Add(Resources.RegistryCleanedCount + cleaned);
 
                     //Disable delete badge after used... still review preview.
                     this.linkDelete.Enabled = false;
@@ -1215,7 +1215,7 @@ namespace Cleaner.Handler.Forms
                     RegForm._countDelete++;
 
                     //Add total cleaned on session...
-                    RegForm._totalSessionItemsCleaned += (uint)i;
+                    RegForm._totalSessionItemsCleaned += (uint)cleaned;
 
                     //Add session info to window...
                     TreeNode session = this.treeViewMain.Nodes.Insert(1, Resources.CleanForSession);
@@ -1223,7 +1223,7 @@ namespace Cleaner.Handler.Forms
                     // After the clear and the first Add there is exactly one node, so inserting at
                     // 1 and then at 2 gives this order: cleaned count, session total, clean-run
                     // count. _countDelete grows by one per run whatever the item count, while the
-                    // session total adds i. For example, two runs removing 3 and 5 entries show a
+                    // session total adds the cleaned count. For example, two runs removing 3 and 5 entries show a
                     // session total of 8 and a run count of 2. Both counters are static, so they
                     // carry across every instance of this form in the process.
                     if (session != null)
@@ -1235,16 +1235,16 @@ namespace Cleaner.Handler.Forms
                     session.Expand();
 
                     //Show cleaned registry items...
-                    TreeNode t = this.treeViewMain.Nodes.Insert(2, Resources.CleanCount.Replace(':', ' '));
+                    TreeNode countNode = this.treeViewMain.Nodes.Insert(2, Resources.CleanCount.Replace(':', ' '));
 
                     //Insert cleaner count...
-                    if (t != null)
+                    if (countNode != null)
                     {   //Add clean count...
-                        t.Nodes.Add(RegForm._countDelete.ToString(StaticString.CultureUse));
+                        countNode.Nodes.Add(RegForm._countDelete.ToString(StaticString.CultureUse));
                     }
 
                     //Expand session node area...
-                    t.Expand();
+                    countNode.Expand();
                 }
             }
             catch 
@@ -1311,7 +1311,7 @@ namespace Cleaner.Handler.Forms
                 this.splitContainerMain.Panel2.Refresh();
 
                 //Check box list...
-                CheckedListBox.CheckedItemCollection cbx = this.checkListBoxChoices.CheckedItems;
+                CheckedListBox.CheckedItemCollection checkedItems = this.checkListBoxChoices.CheckedItems;
                 
                 if (_format == null)
                 {   //Use for enum key as for tranlation options...
@@ -1320,15 +1320,15 @@ namespace Cleaner.Handler.Forms
                 }
 
                 //Convert enum type to integer from check items...
-                List<int> lstint = new List<int>(cbx.Count);
+                List<int> locationNumbers = new List<int>(checkedItems.Count);
 
                 // Checked items are display strings made by the same formatter as ReloadOptionBox.
                 // ConvertE maps each one back to its ExpLocations number.
-                foreach (object o in cbx)
+                foreach (object o in checkedItems)
                 {   //Validate entry as enum object...
                     if (o != null)
                     {   //Add to integer collection...
-                        lstint.Add(RegistryStringFormat.ConvertE(o));
+                        locationNumbers.Add(RegistryStringFormat.ConvertE(o));
                     }
                 }
 
@@ -1336,13 +1336,13 @@ namespace Cleaner.Handler.Forms
                 _previewed.Clear();
 
                 //List all locations...
-                RegistryKeyValuePair r;
-                TreeNode lt = null;
-                List<TreeNode> lts = new List<TreeNode>();
+                RegistryKeyValuePair pair;
+                TreeNode locationNode = null;
+                List<TreeNode> locationNodes = new List<TreeNode>();
 
                 //Run through all locations and collect items found in sub list
                 //build task and locations of each registry item to display...
-                foreach (int i in lstint)
+                foreach (int i in locationNumbers)
                 {   //Exit busy request...
                     if (!_isBusy) break;
 
@@ -1351,40 +1351,40 @@ namespace Cleaner.Handler.Forms
                     {   //Protect unknown items outside of enum range...
                         // Reached only for location numbers 1 to 8. Any other value from ConvertE
                         // is skipped without notice.
-                        r = CleaningOptimization.PreviewRegistry((ExpLocations)i);
+                        pair = CleaningOptimization.PreviewRegistry((ExpLocations)i);
 
-                        if (r != null)
+                        if (pair != null)
                         {   //Prepare location details as preview in display...
                             // The title is the location text plus its entry count; a location with
                             // three entries reads "<name> ( 3 )".
                             string countString = string.Format(_stringFormatRegistry,
-                                "{0:E}", (ExpLocations)i) + " ( " + r.RegistryItemList.Count + " )";
+                                "{0:E}", (ExpLocations)i) + " ( " + pair.RegistryItemList.Count + " )";
 
                             // When two locations give the same title text, the second becomes a
                             // child of the first node rather than a new top-level node.
-                            lt = lts.Find(delegate(TreeNode n)
+                            locationNode = locationNodes.Find(delegate(TreeNode n)
                             {   //Check match of count string as location title...
                                 return n.Text.CompareTo(countString) == 0;
                             });
 
-                            if (lt == null)
+                            if (locationNode == null)
                             {   //Build count line and insert...
-                                lt = new TreeNode(countString);
+                                locationNode = new TreeNode(countString);
 
                                 //Insert new node in display...
-                                lts.Add(lt);
+                                locationNodes.Add(locationNode);
                             }
                             else
                             {   //Find node and insert sub node as title info
                                 //with registry items found...
-                                lt.Nodes.Add(countString);
+                                locationNode.Nodes.Add(countString);
                             }
 
                             // An entry set already in the preview is not added twice, so it is
                             // deleted only once.
-                            if (!this._previewed.Contains(r))
+                            if (!this._previewed.Contains(pair))
                             {   //Add parsed object to preview list if not already in it...
-                                this._previewed.Add(r);
+                                this._previewed.Add(pair);
                             }
                         }
                         else
@@ -1396,23 +1396,23 @@ namespace Cleaner.Handler.Forms
                 }
 
                 //After all request, always re-assign display value to user...
-                if (lts.Count <= 0 && cbx.Count <= 0) 
+                if (locationNodes.Count <= 0 && checkedItems.Count <= 0) 
                 {   //Select a location to scan for registry entries...
                     // No location is checked, so the tree holds only a prompt to choose one.
                     RegistryRefreshPreview(Resources.SelectOption, new object[0], true);
                 }
-                else if (lts.Count <= 0) 
+                else if (locationNodes.Count <= 0) 
                 {   //Null entry and valid location list...
                     // Locations were checked, but none returned entries.
                     RegistryRefreshPreview(Resources.RegistryNone, new object[0], true);
                 }
                 else
                 {   //Add nodes to display list...
-                    AddTreeNodes(lts, true);
+                    AddTreeNodes(locationNodes, true);
                 }
 
                 //Enable the delete link only when Registry items are found...
-                if (this.treeViewMain.Nodes != null && lts.Count > 0)
+                if (this.treeViewMain.Nodes != null && locationNodes.Count > 0)
                 {   //Enable or disable state...
                     // Delete becomes available only when at least one location had entries to
                     // show.
@@ -1420,12 +1420,12 @@ namespace Cleaner.Handler.Forms
                 }
                 else
                 {   //Enable or disable state based on no items in list to be found...
-                    this.linkDelete.Enabled = lts.Count > 0;
+                    this.linkDelete.Enabled = locationNodes.Count > 0;
                 }
 
                 //Clear collection...
-                if (lts != null) { lts.Clear(); }
-                lts = null;
+                if (locationNodes != null) { locationNodes.Clear(); }
+                locationNodes = null;
             }
             catch 
             {   //Reset busy status...
@@ -1569,7 +1569,7 @@ namespace Cleaner.Handler.Forms
             {   //Get startup entries...
                 // Entries arrive as '^'-joined text. Splitting gives the columns in order,
                 // Description then Program, so "A^B" becomes a row showing A and B.
-                string[] sitemRoot = CleaningOptimization.StartupItems('^');
+                string[] startupItems = CleaningOptimization.StartupItems('^');
                 
                 ListViewItem lvi = null;
 
@@ -1577,11 +1577,11 @@ namespace Cleaner.Handler.Forms
                 this.listRemoved.Items.Clear();
                 this._checkedStartupList.Clear();
 
-                foreach (string t in sitemRoot)
+                foreach (string entry in startupItems)
                 {   //Convert item from section format into list array list...
                     try
                     {   //Add candidate to list display...
-                        lvi = new ListViewItem(t.Split('^'));
+                        lvi = new ListViewItem(entry.Split('^'));
                         this.listRemoved.Items.Add(lvi);
                     }
                     catch (ArgumentException) { /* Node is empty from original file deletion */ }

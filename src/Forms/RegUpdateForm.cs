@@ -65,11 +65,11 @@ namespace Cleaner.Handler.Forms
                 // ExpLocations. With 7 names, i runs 1 to 6.
                 for (int i = 1; i < count; i++)
                 {
-                    RegistryKeyValuePair temp = Systems.CustomLocation.GetBackupItems((ExpLocations) i);
+                    RegistryKeyValuePair backup = Systems.CustomLocation.GetBackupItems((ExpLocations) i);
                     // Entries equal to one already listed are added only once.
-                    if (!_backedList.Contains(temp))
+                    if (!_backedList.Contains(backup))
                     {
-                        _backedList.Add(temp);
+                        _backedList.Add(backup);
                     }
                 }
             }
@@ -125,15 +125,15 @@ namespace Cleaner.Handler.Forms
             // Enabled again only after the whole list is shown. Any caught exception below leaves
             // it disabled.
             buttonRestore.Enabled = false;
-            List<string> temp = new List<string>(0);
+            List<string> startupItems = new List<string>(0);
             try
             {
-                temp = Systems.CustomLocation.GetStartupItems();
-                if (temp != null)
+                startupItems = Systems.CustomLocation.GetStartupItems();
+                if (startupItems != null)
                 {
                     treeViewMain.Nodes.Clear();
                     treeViewMain.Nodes.Add(Resources.RestoreStartupItems);
-                    foreach (string item in temp)
+                    foreach (string item in startupItems)
                     {
                         // Each entry is "name<Comma>value". The name becomes a child of the header
                         // and the value becomes its own child. An entry with no comma throws
@@ -401,19 +401,19 @@ namespace Cleaner.Handler.Forms
                 return null;
             }
 
-            List<TreeNode> array = new List<TreeNode>(0);
+            List<TreeNode> checkedNodes = new List<TreeNode>(0);
             foreach (TreeNode item in root.Nodes)
             {
                 if (item.Checked && !item.Text.Equals(Resources.RestoreStartupItems, StringComparison.CurrentCultureIgnoreCase) &&
-                    !item.Text.Equals(Resources.RestoreLastCleaned, StringComparison.CurrentCultureIgnoreCase) && !array.Contains(item))
+                    !item.Text.Equals(Resources.RestoreLastCleaned, StringComparison.CurrentCultureIgnoreCase) && !checkedNodes.Contains(item))
                 {
-                    array.Add(item);
+                    checkedNodes.Add(item);
                 }
             }
 
-            if (array.Count > 0)
+            if (checkedNodes.Count > 0)
             {
-                return array.ToArray();
+                return checkedNodes.ToArray();
             }
             return null;
         }

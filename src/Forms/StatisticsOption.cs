@@ -115,14 +115,14 @@ namespace Cleaner.Handler.Forms
             // Handle link styles
             if (sender != null && sender.GetType() == typeof(LinkLabel))
             {
-                LinkLabel constructDialogLinks = (LinkLabel)sender;
+                LinkLabel link = (LinkLabel)sender;
                 try
                 {
-                    constructDialogLinks.LinkColor = System.Drawing.Color.FromArgb(0, 135, 176);
+                    link.LinkColor = System.Drawing.Color.FromArgb(0, 135, 176);
                 }
                 catch (ArgumentException)
                 {
-                    constructDialogLinks.LinkColor = System.Drawing.Color.Beige;
+                    link.LinkColor = System.Drawing.Color.Beige;
                 }
             }
         }
@@ -132,9 +132,9 @@ namespace Cleaner.Handler.Forms
             // Handle link styles
             if (sender != null && sender.GetType() == typeof(System.Windows.Forms.LinkLabel))
             {
-                var constructDialogLinks = (LinkLabel)sender;
+                var link = (LinkLabel)sender;
 
-                constructDialogLinks.LinkColor = System.Drawing.Color.Beige;
+                link.LinkColor = System.Drawing.Color.Beige;
             }
         }
 
