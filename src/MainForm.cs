@@ -21,7 +21,7 @@ namespace Cleaner.Handler
     internal sealed partial class MainForm : Form
     {
         #region Private Fields
-        private long fileSzs = 0;
+        private long fileSizes = 0;
         private string historyPath = String.Empty;
         private string tempIntCachePath = String.Empty;
         private string cookiesDir = String.Empty;
@@ -29,8 +29,8 @@ namespace Cleaner.Handler
         private StringDictionary dictionaryCustom = null;
         private WindowsIdentity _identity = null;
         private WindowsPrincipal _principal = null;
-        private ToolStripSeparator separteZero;
-        private ToolStripSeparator separt;
+        private ToolStripSeparator separatorCount;
+        private ToolStripSeparator separatorProgress;
         private NumberFormatInfo _numberFormat = null;
         #endregion
 
@@ -210,16 +210,16 @@ namespace Cleaner.Handler
             Evidence appEvidence = new Evidence(trustedIdentityEvidence, null); // create Evidence.
             domain.Evidence.Merge(appEvidence); // Merge Evidence into CurrentDomain.Evidence
 
-            this.separt = new ToolStripSeparator();
-            this.separteZero = new ToolStripSeparator();
+            this.separatorProgress = new ToolStripSeparator();
+            this.separatorCount = new ToolStripSeparator();
             // The second index counts the first insert. The strip starts as status, progress bar,
-            // count; putting separt at 1 and then separteZero at 3 gives status, separt, progress
-            // bar, separteZero, count. Swapping these two calls or changing the designer order
-            // moves the separators.
-            this.statusStripMain.Items.Insert(1, this.separt);
-            this.statusStripMain.Items.Insert(3, this.separteZero);
-            this.separt.Visible = false;
-            this.separteZero.Visible = false;
+            // count; putting separatorProgress at 1 and then separatorCount at 3 gives status,
+            // separatorProgress, progress bar, separatorCount, count. Swapping these two calls or
+            // changing the designer order moves the separators.
+            this.statusStripMain.Items.Insert(1, this.separatorProgress);
+            this.statusStripMain.Items.Insert(3, this.separatorCount);
+            this.separatorProgress.Visible = false;
+            this.separatorCount.Visible = false;
             this.progressBarMain.Visible = false;
             this.lblToolStrpStatusCount.Visible = false;
             this.toolButtonCancel.Enabled = false;
@@ -284,20 +284,20 @@ namespace Cleaner.Handler
                     // ready throws.
                     if (dInfo.DriveType == DriveType.Fixed && dInfo.IsReady)
                     {
-                        long avlFree = 0;
-                        long totSize = 0;
+                        long availableFree = 0;
+                        long totalSize = 0;
                         try
                         {
                             // Integer division by 1,000,000 gives decimal megabytes, truncated:
                             // 500,107,862,016 bytes shows as 500107.
-                            totSize = dInfo.TotalSize / 1000000;
-                            avlFree = dInfo.AvailableFreeSpace / 1000000;
+                            totalSize = dInfo.TotalSize / 1000000;
+                            availableFree = dInfo.AvailableFreeSpace / 1000000;
                         }
                         catch (IOException)
                         {
                             // Both nodes are still added, showing 0, when the size cannot be read.
-                            totSize = 0;
-                            avlFree = 0;
+                            totalSize = 0;
+                            availableFree = 0;
                         }
                         finally
                         {
@@ -306,8 +306,8 @@ namespace Cleaner.Handler
                                 this._numberFormat = new NumberFormatInfo();
                             }
 
-                            nodeTotal.Nodes.Add(Cleaner.Handler.Properties.Resources.TotalSizeTitle + totSize.ToString(this._numberFormat) + Cleaner.Handler.Properties.Resources.MB);
-                            nodeFree.Nodes.Add(Cleaner.Handler.Properties.Resources.FreeSpaceTitle + avlFree.ToString(this._numberFormat) + Cleaner.Handler.Properties.Resources.MB);
+                            nodeTotal.Nodes.Add(Cleaner.Handler.Properties.Resources.TotalSizeTitle + totalSize.ToString(this._numberFormat) + Cleaner.Handler.Properties.Resources.MB);
+                            nodeFree.Nodes.Add(Cleaner.Handler.Properties.Resources.FreeSpaceTitle + availableFree.ToString(this._numberFormat) + Cleaner.Handler.Properties.Resources.MB);
                         }
 
                         // Each fixed drive produces two top-level nodes with the same drive name,
@@ -713,7 +713,7 @@ namespace Cleaner.Handler
             }
 
             // Reset so a second run does not add to the previous total.
-            this.fileSzs = 0;
+            this.fileSizes = 0;
 
             // Every report sends 10, so the bar shows activity rather than a fraction done; a
             // report of 99 makes ProgressChanged reset it to 0.
@@ -741,17 +741,17 @@ namespace Cleaner.Handler
                             {
                                 this.backWorker.ReportProgress(10);
                                 // clear files in temp directoires first
-                                this.fileSzs += CleanUpTemp.DeleteFiles(this.tempIntCachePath, this, this.listViewRemovedItems);
+                                this.fileSizes += CleanUpTemp.DeleteFiles(this.tempIntCachePath, this, this.listViewRemovedItems);
 
                                 // clear known temp files last.
-                                this.fileSzs += CleanUpTemp.DeleteTempFiles(this, this.listViewRemovedItems);
+                                this.fileSizes += CleanUpTemp.DeleteTempFiles(this, this.listViewRemovedItems);
 
                                 this.backWorker.ReportProgress(10);
                             }
                             else
                             {
                                 this.backWorker.ReportProgress(10);
-                                this.fileSzs += CleanUpTemp.DeleteFiles(dictionaryCustom[checkedItem], this, this.listViewRemovedItems);
+                                this.fileSizes += CleanUpTemp.DeleteFiles(dictionaryCustom[checkedItem], this, this.listViewRemovedItems);
                             }
                         }
 
@@ -760,7 +760,7 @@ namespace Cleaner.Handler
 
                     // Integer division by 1000: a total of 2,500,000 becomes 2500.
                     // RunWorkerCompleted shows this reduced value.
-                    this.fileSzs = this.fileSzs / 1000;
+                    this.fileSizes = this.fileSizes / 1000;
 
                     this.backWorker.ReportProgress(10);
                 }
@@ -794,7 +794,7 @@ namespace Cleaner.Handler
             this.lblToolStrpStatus.Visible = true;
             this.deleteFilesToolStripMenuItem.Enabled = false;
             this.searchFilesToolStripMenuItem.Enabled = false;
-            this.separteZero.Visible = true;
+            this.separatorCount.Visible = true;
             this.progressBarMain.Visible = true;
             // The bar moves in fixed steps because the search runs synchronously on the UI thread.
             this.progressBarMain.Value = 20;
@@ -844,7 +844,7 @@ namespace Cleaner.Handler
             this.progressBarMain.Value = 0;
             this.deleteFilesToolStripMenuItem.Enabled = true;
             this.searchFilesToolStripMenuItem.Enabled = true;
-            this.separteZero.Visible = false;
+            this.separatorCount.Visible = false;
             this.progressBarMain.Visible = false;
             this.toolButtonCancel.Enabled = false;
         }
@@ -970,7 +970,7 @@ namespace Cleaner.Handler
             this.stripBtnDelete.Enabled = false;
             this.deleteFilesToolStripMenuItem.Enabled = false;
             this.searchFilesToolStripMenuItem.Enabled = false;
-            this.separteZero.Visible = true;
+            this.separatorCount.Visible = true;
             this.progressBarMain.Visible = true;
         }
 
@@ -1043,15 +1043,15 @@ namespace Cleaner.Handler
                         if (this.treeViewMain.SelectedNode != null)
                         {
                             // subnode path is child;
-                            string nodeStrng = String.Empty;
+                            string nodeText = String.Empty;
                             // A child node opens its parent's location; a top-level node opens its
                             // own.
                             if (this.treeViewMain.SelectedNode.Parent != null)
                             {
-                                nodeStrng = this.treeViewMain.SelectedNode.Parent.Text.Trim();
+                                nodeText = this.treeViewMain.SelectedNode.Parent.Text.Trim();
                             }
 
-                            if (!string.IsNullOrEmpty(nodeStrng))
+                            if (!string.IsNullOrEmpty(nodeText))
                             {
                                 string start = String.Empty;
                                 if (this.dictionaryCustom != null)
@@ -1059,7 +1059,7 @@ namespace Cleaner.Handler
                                     // The StringDictionary indexer returns null for an unknown
                                     // key, so drive and file nodes without a matching location
                                     // open nothing.
-                                    start = this.dictionaryCustom[nodeStrng];
+                                    start = this.dictionaryCustom[nodeText];
                                 }
 
                                 if (!String.IsNullOrEmpty(start))
@@ -1072,16 +1072,16 @@ namespace Cleaner.Handler
                             }
 
                             // node path is parent
-                            nodeStrng = String.Empty;
+                            nodeText = String.Empty;
 
                             // node is it null
                             if (!string.IsNullOrEmpty(this.treeViewMain.SelectedNode.Text))
                             {
-                                nodeStrng = this.treeViewMain.SelectedNode.Text.Trim();
+                                nodeText = this.treeViewMain.SelectedNode.Text.Trim();
                                 string start = String.Empty;
                                 if (this.dictionaryCustom != null)
                                 {
-                                    start = this.dictionaryCustom[nodeStrng];
+                                    start = this.dictionaryCustom[nodeText];
                                 }
 
                                 if (!String.IsNullOrEmpty(start))
@@ -1120,14 +1120,14 @@ namespace Cleaner.Handler
                     // load lists box with default folders;
                     if (this.lstBxLocations.SelectedItem != null)
                     {
-                        string locat = this.lstBxLocations.SelectedItem.ToString();
+                        string location = this.lstBxLocations.SelectedItem.ToString();
 
-                        if (!string.IsNullOrEmpty(locat))
+                        if (!string.IsNullOrEmpty(location))
                         {
                             // Skips the header and border rows that LoadLists adds.
-                            if (!locat.Contains(Cleaner.Handler.Properties.Resources.CommonFilePath) && !locat.Contains("---"))
+                            if (!location.Contains(Cleaner.Handler.Properties.Resources.CommonFilePath) && !location.Contains("---"))
                             {
-                                System.Diagnostics.Process.Start(locat);
+                                System.Diagnostics.Process.Start(location);
                             }
                         }
                     }
@@ -1178,11 +1178,11 @@ namespace Cleaner.Handler
             this.stripBtnDelete.Enabled = true;
             this.deleteFilesToolStripMenuItem.Enabled = true;
             this.searchFilesToolStripMenuItem.Enabled = true;
-            this.separteZero.Visible = false;
-            this.separt.Visible = true;
+            this.separatorCount.Visible = false;
+            this.separatorProgress.Visible = true;
             this.lblToolStrpStatusCount.Visible = true;
-            // fileSzs is read only here, after DoWork has returned, so it holds the final total.
-            this.lblToolStrpStatusCount.Text = Cleaner.Handler.Properties.Resources.TotalFreeMemoryTitle + this.fileSzs.ToString();
+            // fileSizes is read only here, after DoWork has returned, so it holds the final total.
+            this.lblToolStrpStatusCount.Text = Cleaner.Handler.Properties.Resources.TotalFreeMemoryTitle + this.fileSizes.ToString();
             this.progressBarMain.Visible = false;
             this.treeViewMain.Nodes.Clear();
             this.toolButtonCancel.Enabled = false;
