@@ -268,17 +268,17 @@ namespace Cleaner.Handler
             {
                 this.treeViewMain.Nodes.Add(Cleaner.Handler.Properties.Resources.TitleDriveSize.Trim());
 
-                foreach (string dirve in drives)
+                foreach (string drive in drives)
                 {
-                    if (string.IsNullOrEmpty(dirve))
+                    if (string.IsNullOrEmpty(drive))
                     {
                         continue;
                     }
 
-                    TreeNode nodeTotal = new TreeNode(dirve);
-                    TreeNode nodeFree = new TreeNode(dirve);
+                    TreeNode nodeTotal = new TreeNode(drive);
+                    TreeNode nodeFree = new TreeNode(drive);
 
-                    DriveInfo dInfo = new DriveInfo(dirve);
+                    DriveInfo dInfo = new DriveInfo(drive);
 
                     // IsReady is tested first because reading the sizes of a drive that is not
                     // ready throws.
@@ -321,9 +321,9 @@ namespace Cleaner.Handler
                     {
                         // A drive that is not fixed or not ready gets a single in-use node; the
                         // drive equal to the ALetter resource is left out entirely.
-                        if (!dirve.Equals(Cleaner.Handler.Properties.Resources.ALetter, StringComparison.CurrentCultureIgnoreCase))
+                        if (!drive.Equals(Cleaner.Handler.Properties.Resources.ALetter, StringComparison.CurrentCultureIgnoreCase))
                         {
-                            nodeFree.Nodes.Add(Cleaner.Handler.Properties.Resources.DriveInUse.Insert(0, dirve));
+                            nodeFree.Nodes.Add(Cleaner.Handler.Properties.Resources.DriveInUse.Insert(0, drive));
                             this.treeViewMain.Nodes.Add(nodeFree);
                         }
                     }

@@ -252,15 +252,15 @@ namespace Cleaner.Handler.Forms
                 {
                     //// make sure the control's names are the same for these or this will not work
                     ComboBox combo = (ComboBox) sender;
-                    string nameOf = string.IsNullOrEmpty( combo.Name ) ? string.Empty : combo.Name;
-                    if( string.IsNullOrEmpty( nameOf ) )
+                    string comboName = string.IsNullOrEmpty( combo.Name ) ? string.Empty : combo.Name;
+                    if( string.IsNullOrEmpty( comboName ) )
                         return;
 
                     if( combo.SelectedItem == null )
                         return;
 
                     // Both combos share this handler and are told apart by Name.
-                    if( nameOf.CompareTo( comboBoxColorMenuBar.Name ) == 0 )
+                    if( comboName.CompareTo( comboBoxColorMenuBar.Name ) == 0 )
                     {
                         ///// We have to catch this invalid exception if it happens because at design time we can't determine what the colors are since they're
                         ///// dynamically loaded at runtime. We also cast this to the combobox's selected item value as a string. Very simple way to parse it.
@@ -269,7 +269,7 @@ namespace Cleaner.Handler.Forms
                         Settings.Default.ConfirmCheckMenuBackground = Settings.Default.MenuBackground;
                         _hasChanges = true;
                     }
-                    else if( nameOf.CompareTo( comboBoxMenuTextColor.Name ) == 0 )
+                    else if( comboName.CompareTo( comboBoxMenuTextColor.Name ) == 0 )
                     {
                         // This parse is case-sensitive, unlike the one above. Items come from the
                         // enum names, so both match. An unknown name throws ArgumentException,
@@ -305,12 +305,12 @@ namespace Cleaner.Handler.Forms
                     Color color = label.BackColor;
                     // Plain average of the channels, at most 765 / 3 = 255. SteelBlue (70, 130,
                     // 180) gives 380 / 3 = 126, which is below 127, so the text turns white.
-                    int color1 = color.B;
-                    color1 += color.G + color.R;
-                    color1 /= 3;
-                    if( color1 >= 127 )
+                    int brightness = color.B;
+                    brightness += color.G + color.R;
+                    brightness /= 3;
+                    if( brightness >= 127 )
                         label.ForeColor = Color.Black;
-                    else if( color1 < 127 )
+                    else if( brightness < 127 )
                         label.ForeColor = Color.White;
                     else
                         label.ForeColor = Color.Black;

@@ -178,14 +178,14 @@ namespace Cleaner.Handler.Forms
             {
                 try
                 {
-                    var constructDialogLinks = (Button)sender;
+                    var button = (Button)sender;
 
-                    if (constructDialogLinks == null)
+                    if (button == null)
                     {
                         return;
                     }
 
-                    constructDialogLinks.FlatAppearance.MouseOverBackColor = Properties.Settings.Default.MenuSubsBackground;
+                    button.FlatAppearance.MouseOverBackColor = Properties.Settings.Default.MenuSubsBackground;
                 }
                 catch (InvalidCastException)
                 { }
@@ -200,16 +200,16 @@ namespace Cleaner.Handler.Forms
         /// </summary>
         private void ButtonStats_Click(object sender, EventArgs e)
         {
-            var saveClean = this.Events[_statsClick] as EventHandler;
+            var handler = this.Events[_statsClick] as EventHandler;
 
-            if (saveClean != null)
+            if (handler != null)
             {
                 // Null args are replaced so that subscribers always receive a non-null EventArgs.
                 if (e == null)
                 {
                     e = new EventArgs();
                 }
-                saveClean(this, e);
+                handler(this, e);
             }
         }
 
