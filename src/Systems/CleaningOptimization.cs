@@ -571,7 +571,7 @@ namespace Cleaner.Handler.Systems
 				{
 					try
 					{
-						string[] dirFileInfo = Directory.GetFileSystemEntries(dir, "*.*");
+						string[] dirFileInfo = Directory.GetFileSystemEntries(dir, _star);
 
 						if (dirFileInfo == null)
 							continue;
@@ -762,8 +762,8 @@ namespace Cleaner.Handler.Systems
 					try
 					{
 						DirectoryInfo info = new DirectoryInfo(path);
-						FileInfo[] fileInfo = info.GetFiles("*.*", SearchOption.AllDirectories);
-						DirectoryInfo[] dirInfo = info.GetDirectories("*.*", SearchOption.AllDirectories);
+						FileInfo[] fileInfo = info.GetFiles(_star, SearchOption.AllDirectories);
+						DirectoryInfo[] dirInfo = info.GetDirectories(_star, SearchOption.AllDirectories);
 
 						FileDetail f;
 
@@ -801,7 +801,7 @@ namespace Cleaner.Handler.Systems
 
 							f.Clear();
 
-							FileInfo[] fInfo = dir.GetFiles("*.*", SearchOption.AllDirectories);
+							FileInfo[] fInfo = dir.GetFiles(_star, SearchOption.AllDirectories);
 
 							foreach(FileInfo file in fInfo)
 							{
@@ -860,8 +860,8 @@ namespace Cleaner.Handler.Systems
 						DirectoryInfo info = new DirectoryInfo(selected.FullPath);
 						// Both listings are taken before anything is deleted, so they describe the
 						// tree as it was at the start.
-						FileSystemInfo[] fileInfo = info.GetFiles("*.*", SearchOption.AllDirectories);
-						DirectoryInfo[] dirInfo = info.GetDirectories("*.*", SearchOption.AllDirectories);
+						FileInfo[] fileInfo = info.GetFiles(_star, SearchOption.AllDirectories);
+						DirectoryInfo[] dirInfo = info.GetDirectories(_star, SearchOption.AllDirectories);
 						FileDetail f;
 						bool failed = false;
 
@@ -871,7 +871,7 @@ namespace Cleaner.Handler.Systems
 							// delete files within dir
 							try
 							{
-								FileInfo[] fInfo = dir.GetFiles("*.*", SearchOption.AllDirectories);
+								FileInfo[] fInfo = dir.GetFiles(_star, SearchOption.AllDirectories);
 
 								if (fInfo != null)
 								{
@@ -978,12 +978,8 @@ namespace Cleaner.Handler.Systems
 							{ }
 						}
 
-						foreach(FileSystemInfo fInfo in fileInfo)
+						foreach(FileInfo file in fileInfo)
 						{
-							// GetFiles only returns FileInfo objects, so this cast always
-							// succeeds.
-							FileInfo file = fInfo as FileInfo;
-
 							if ((file.Extension.CompareTo(_datExtension) != 0) && (file.Extension.CompareTo(_iniExtension) != 0))
 							{
 								// delete the file
