@@ -160,7 +160,7 @@ namespace Cleaner.Handler
 
 		#region Handlers
 
-		#region Ham
+		#region State
 
 		#region Methods
 

@@ -18,7 +18,7 @@ namespace Cleaner.Handler.Forms
     {
         private System.ComponentModel.IContainer components;
         private LinkLabel linkStartButton;
-        private ListView listBoxContent;
+        private ListView listViewDrives;
         private Panel panelQuickLinks;
         private LinkLabel linkRestore;
         private LinkLabel linkDefrag;
@@ -50,7 +50,7 @@ namespace Cleaner.Handler.Forms
             components = new System.ComponentModel.Container();
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(DefaultStartOptions));
             linkStartButton = new LinkLabel();
-            listBoxContent = new ListView();
+            listViewDrives = new ListView();
             imageListDefault = new ImageList(components);
             panelQuickLinks = new Panel();
             linkFlushDns = new LinkLabel();
@@ -85,28 +85,28 @@ namespace Cleaner.Handler.Forms
             linkStartButton.Click += new EventHandler(QuickLink_Clicked);
             linkStartButton.MouseEnter += new EventHandler(Link_OnEnter);
             // 
-            // listBoxContent
+            // listViewDrives
             // 
-            listBoxContent.Alignment = ListViewAlignment.Default;
-            listBoxContent.BackColor = System.Drawing.Color.White;
-            listBoxContent.Dock = DockStyle.Fill;
-            listBoxContent.Font = new System.Drawing.Font("Segoe UI", 10F);
-            listBoxContent.FullRowSelect = true;
-            listBoxContent.GridLines = true;
-            listBoxContent.LargeImageList = imageListDefault;
-            listBoxContent.Location = new System.Drawing.Point(173, 0);
-            listBoxContent.Margin = new Padding(1);
-            listBoxContent.MultiSelect = false;
-            listBoxContent.Name = "listBoxContent";
-            listBoxContent.Size = new System.Drawing.Size(327, 230);
-            listBoxContent.SmallImageList = imageListDefault;
-            listBoxContent.Sorting = System.Windows.Forms.SortOrder.Ascending;
-            listBoxContent.StateImageList = imageListDefault;
-            listBoxContent.TabIndex = 1;
-            listBoxContent.TabStop = false;
-            listBoxContent.TileSize = new System.Drawing.Size(48, 48);
-            listBoxContent.UseCompatibleStateImageBehavior = false;
-            listBoxContent.View = View.SmallIcon;
+            listViewDrives.Alignment = ListViewAlignment.Default;
+            listViewDrives.BackColor = System.Drawing.Color.White;
+            listViewDrives.Dock = DockStyle.Fill;
+            listViewDrives.Font = new System.Drawing.Font("Segoe UI", 10F);
+            listViewDrives.FullRowSelect = true;
+            listViewDrives.GridLines = true;
+            listViewDrives.LargeImageList = imageListDefault;
+            listViewDrives.Location = new System.Drawing.Point(173, 0);
+            listViewDrives.Margin = new Padding(1);
+            listViewDrives.MultiSelect = false;
+            listViewDrives.Name = "listViewDrives";
+            listViewDrives.Size = new System.Drawing.Size(327, 230);
+            listViewDrives.SmallImageList = imageListDefault;
+            listViewDrives.Sorting = System.Windows.Forms.SortOrder.Ascending;
+            listViewDrives.StateImageList = imageListDefault;
+            listViewDrives.TabIndex = 1;
+            listViewDrives.TabStop = false;
+            listViewDrives.TileSize = new System.Drawing.Size(48, 48);
+            listViewDrives.UseCompatibleStateImageBehavior = false;
+            listViewDrives.View = View.SmallIcon;
             // 
             // imageListDefault
             // 
@@ -277,7 +277,7 @@ namespace Cleaner.Handler.Forms
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             BackColor = System.Drawing.Color.Transparent;
-            Controls.Add(listBoxContent);
+            Controls.Add(listViewDrives);
             Controls.Add(splitterHBar);
             Controls.Add(listViewLaunch);
             Controls.Add(splitterLeft);
@@ -547,7 +547,7 @@ namespace Cleaner.Handler.Forms
                 List<DiskState> drives = CleaningOptimization.DriveNamesForMachine(true);
                 // Cleared first so a second load does not duplicate drives. If an exception stops
                 // the loop, the list keeps only the drives added so far.
-                listBoxContent.Items.Clear();
+                listViewDrives.Items.Clear();
                 ListViewItem driveItem = null;
                 const String format = " MB";
                 var sb = new StringBuilder();
@@ -570,7 +570,7 @@ namespace Cleaner.Handler.Forms
                     driveItem.ImageIndex = 0;
                     driveItem.UseItemStyleForSubItems = true;
 
-                    listBoxContent.Items.Add(driveItem);
+                    listViewDrives.Items.Add(driveItem);
                 }
             }
 			catch (System.IO.IOException)
@@ -586,7 +586,7 @@ namespace Cleaner.Handler.Forms
             finally
             {
                 // Runs after success or failure, so a partly filled list is still repainted.
-                listBoxContent.Refresh();
+                listViewDrives.Refresh();
             }
         }
 

@@ -19,7 +19,7 @@ namespace Cleaner.Tests
                 using (MainFormElement main = Ui.ShowMain())
                 {
                     var page = Assert.IsType<DefaultStartOptions>(((Panel)Ui.Get(main, "panelMainContent")).Controls[0]);
-                    var drives = (ListView)Ui.Get(page, "listBoxContent");
+                    var drives = (ListView)Ui.Get(page, "listViewDrives");
                     long size = new DriveInfo("/").TotalSize / 1000000;
                     string text = drives.Items.Cast<ListViewItem>().Single(item => item.Text.StartsWith("/" + Environment.NewLine)).Text;
                     Assert.Contains(" Free Space: ", text);
