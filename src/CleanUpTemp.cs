@@ -205,17 +205,17 @@ namespace Cleaner.Handler
             return filesize;
         }
 
-        private delegate void AddToListDelegate(string p, object item, object control);
+        private delegate void AddToListDelegate(string text, object list, object control);
 
         /// <summary>
         /// Can run on the background worker thread. When the ListBox is owned by another thread,
         /// the method calls itself through Invoke, so the add and the progress report happen on the
         /// UI thread. A list of any type other than ListBox is ignored.
         /// </summary>
-        private static void AddToList(string p, object list, object control)
+        private static void AddToList(string text, object list, object control)
         {
             if (list == null) return;
-            if (String.IsNullOrEmpty(p)) return;
+            if (String.IsNullOrEmpty(text)) return;
             MainForm mForm = null;
             // An exact type match is needed: a subclass of MainForm gets no progress reports.
             if (control != null && control.GetType() == typeof (MainForm))
@@ -223,18 +223,18 @@ namespace Cleaner.Handler
 
             if (list.GetType() == typeof (ListBox))
             {
-                ListBox item = (ListBox) list;
-                if (!item.InvokeRequired)
+                ListBox listBox = (ListBox) list;
+                if (!listBox.InvokeRequired)
                 {
                     // Each removed item reports a fixed 10, not a running percentage.
                     if (mForm != null)
                         mForm.backWorker.ReportProgress(10);
-                    item.Items.Add(Properties.Resources.Removed + p.Trim());
+                    listBox.Items.Add(Properties.Resources.Removed + text.Trim());
                 }
                 else
                 {
                     var d = new AddToListDelegate(AddToList);
-                    item.Invoke(d, p, item, control);
+                    listBox.Invoke(d, text, listBox, control);
                 }
             }
         }
