@@ -58,7 +58,7 @@ namespace Cleaner.Handler
         private Label labelSelectTitle;
         private Splitter splitterLeft;
         private Panel panelRight;
-        private ListBox listViewRemovedItems;
+        private ListBox listBoxRemovedItems;
         private Splitter splitterRight;
         private Panel panelCenterTop;
         private Label labelItemsTitle;
@@ -148,7 +148,7 @@ namespace Cleaner.Handler
             this.labelSelectTitle = new System.Windows.Forms.Label();
             this.splitterLeft = new System.Windows.Forms.Splitter();
             this.panelRight = new System.Windows.Forms.Panel();
-            this.listViewRemovedItems = new System.Windows.Forms.ListBox();
+            this.listBoxRemovedItems = new System.Windows.Forms.ListBox();
             this.linkClearRemovedList = new System.Windows.Forms.LinkLabel();
             this.splitterRight = new System.Windows.Forms.Splitter();
             this.panelCenterTop = new System.Windows.Forms.Panel();
@@ -723,7 +723,7 @@ namespace Cleaner.Handler
             this.panelRight.AutoScroll = true;
             this.panelRight.BackColor = System.Drawing.Color.WhiteSmoke;
             this.panelRight.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panelRight.Controls.Add(this.listViewRemovedItems);
+            this.panelRight.Controls.Add(this.listBoxRemovedItems);
             this.panelRight.Controls.Add(this.linkClearRemovedList);
             this.panelRight.Controls.Add(this.labelRemovedTitle);
             this.panelRight.Dock = System.Windows.Forms.DockStyle.Right;
@@ -734,17 +734,17 @@ namespace Cleaner.Handler
             this.panelRight.Size = new System.Drawing.Size(210, 471);
             this.panelRight.TabIndex = 9;
             // 
-            // listViewRemovedItems
+            // listBoxRemovedItems
             // 
-            this.listViewRemovedItems.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.listViewRemovedItems.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.listViewRemovedItems.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.listViewRemovedItems.FormattingEnabled = true;
-            this.listViewRemovedItems.ItemHeight = 14;
-            this.listViewRemovedItems.Location = new System.Drawing.Point(5, 51);
-            this.listViewRemovedItems.Name = "listViewRemovedItems";
-            this.listViewRemovedItems.Size = new System.Drawing.Size(198, 408);
-            this.listViewRemovedItems.TabIndex = 1;
+            this.listBoxRemovedItems.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.listBoxRemovedItems.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.listBoxRemovedItems.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.listBoxRemovedItems.FormattingEnabled = true;
+            this.listBoxRemovedItems.ItemHeight = 14;
+            this.listBoxRemovedItems.Location = new System.Drawing.Point(5, 51);
+            this.listBoxRemovedItems.Name = "listBoxRemovedItems";
+            this.listBoxRemovedItems.Size = new System.Drawing.Size(198, 408);
+            this.listBoxRemovedItems.TabIndex = 1;
             // 
             // linkClearRemovedList
             // 

@@ -68,7 +68,7 @@ namespace Cleaner.Handler
 
                 if (args.Length > 0)
                 {
-                    bool showMgr = false;
+                    bool cleanSwitch = false;
                     string fileArgs = string.Empty;
                     bool clearClip = false;
                     bool mgrSwitch = false;
@@ -85,7 +85,7 @@ namespace Cleaner.Handler
 
                         if (args[i].Equals("/clean", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            showMgr = true;
+                            cleanSwitch = true;
 
                             // The value after /clean is taken as the location, but the loop does
                             // not skip it, so it is also tested as a switch on the next pass:
@@ -147,10 +147,10 @@ namespace Cleaner.Handler
                     // DeleteFiles loads the saved locations itself. The total is printed as
                     // returned, without the division by 1000 that the window's delete path
                     // applies.
-                    if (showMgr && !string.IsNullOrEmpty(fileArgs))
+                    if (cleanSwitch && !string.IsNullOrEmpty(fileArgs))
                     {
                         long fileSize = this.DeleteFiles(fileArgs);
-                        Console.WriteLine(Properties.Resources.TotalFreeMemoryTitle.Insert(0, string.Empty) + fileSize.ToString());
+                        Console.WriteLine(Properties.Resources.TotalFreeMemoryTitle + fileSize.ToString());
                     }
                 }
 
@@ -676,10 +676,9 @@ namespace Cleaner.Handler
 
             long fileCurrent = 0;
 
-            string locationAddress = location;
             // Only "all" is recognised, compared case-sensitively; any other location frees
             // nothing and returns 0.
-            switch (locationAddress)
+            switch (location)
             {
                 case "all":
                     {
@@ -741,17 +740,17 @@ namespace Cleaner.Handler
                             {
                                 this.backWorker.ReportProgress(10);
                                 // clear files in temp directoires first
-                                this.fileSizes += CleanUpTemp.DeleteFiles(this.tempIntCachePath, this, this.listViewRemovedItems);
+                                this.fileSizes += CleanUpTemp.DeleteFiles(this.tempIntCachePath, this, this.listBoxRemovedItems);
 
                                 // clear known temp files last.
-                                this.fileSizes += CleanUpTemp.DeleteTempFiles(this, this.listViewRemovedItems);
+                                this.fileSizes += CleanUpTemp.DeleteTempFiles(this, this.listBoxRemovedItems);
 
                                 this.backWorker.ReportProgress(10);
                             }
                             else
                             {
                                 this.backWorker.ReportProgress(10);
-                                this.fileSizes += CleanUpTemp.DeleteFiles(dictionaryCustom[checkedItem], this, this.listViewRemovedItems);
+                                this.fileSizes += CleanUpTemp.DeleteFiles(dictionaryCustom[checkedItem], this, this.listBoxRemovedItems);
                             }
                         }
 
@@ -1372,9 +1371,9 @@ namespace Cleaner.Handler
         private void LinkClearRemovedList_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             e.Link.Visited = !e.Link.Visited;
-            if (this.listViewRemovedItems.Items.Count > 0)
+            if (this.listBoxRemovedItems.Items.Count > 0)
             {
-                this.listViewRemovedItems.Items.Clear();
+                this.listBoxRemovedItems.Items.Clear();
             }
         }
 
