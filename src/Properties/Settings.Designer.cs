@@ -36,6 +36,17 @@ namespace Cleaner.Handler.Properties
                 MenuSubsBackgroundChanged(this, global::System.EventArgs.Empty);
         }
 
+        /// <summary>
+        /// Mono's settings provider writes a setting that still holds its default with no value,
+        /// which reads back empty, so each setting is assigned the value it holds before the save.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (global::System.Configuration.SettingsProperty property in this.Properties)
+                this[property.Name] = this[property.Name];
+            base.Save();
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("SteelBlue")]
         public global::System.Drawing.Color ConfirmCheckMenuBackground

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -113,6 +114,11 @@ namespace Cleaner.Tests
         {
             Ui.Run(() =>
             {
+                // A first start: with no saved settings, the colours hold defaults never assigned.
+                foreach (string file in Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "user.config", SearchOption.AllDirectories))
+                    File.Delete(file);
+                Settings.Default.Reload();
+                Settings.Default.ConfirmDeletes = false;
                 bool sounds = Settings.Default.PlaySounds;
                 using (MainFormElement main = Ui.ShowMain())
                 {
@@ -122,6 +128,8 @@ namespace Cleaner.Tests
                 Settings.Default.Reload();
                 Assert.Equal(!sounds, Settings.Default.PlaySounds);
                 Assert.True(Settings.Default.ConfirmDeletes);
+                Assert.Equal(Color.SteelBlue.ToArgb(), Settings.Default.MenuBackground.ToArgb());
+                Assert.Equal(Color.DarkSlateGray.ToArgb(), Settings.Default.MenuSubsBackground.ToArgb());
                 using (MainFormElement main = Ui.ShowMain())
                 {
                     Assert.Equal(!sounds, ((ToolStripMenuItem)Ui.Get(main, "playSoundsMenu")).Checked);
